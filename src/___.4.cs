@@ -1,0 +1,14 @@
+using UnityEngine;
+public class 线跳跃 : MonoBehaviour
+{
+    public float 跳跃时间;
+    public GameObject 线;
+    private void OnTriggerStay(Collider other)
+    {
+        if (other.gameObject == 线)
+        {
+            // Adds 跳跃时间 as upward velocity each physics step while inside.
+            线.GetComponent<Rigidbody>().AddForce(Vector3.up * 跳跃时间, ForceMode.VelocityChange);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using DG.Tweening;
+using UnityEngine;
+/// <summary>
+/// Tweens the camera background to the new colour every step while the line is inside.
+/// </summary>
+public class 改变摄像头背景颜色 : MonoBehaviour
+{
+    public Camera 摄像头;
+    public Color32 新的BackGroundColor = new Color32(255, 255, 255, 0);
+    public float 渐变所需的时间;
+    private void OnTriggerStay(Collider 碰撞箱)
+    {
+        if (碰撞箱.tag == "线")
+        {
+            DOTween.To(() => 摄像头.backgroundColor, (color) => 摄像头.backgroundColor = color, (Color)新的BackGroundColor, 渐变所需的时间);
+        }
+    }
+}
