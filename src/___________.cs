@@ -60,7 +60,7 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 		{
 			UI.引导线.gameObject.SetActive(false);
 		}
-		if (UI.引导线状态 == 关卡内UI设定.增强道具状态.无)
+		if (UI.引导线状态 == 关卡内UI设定.增强道具状态.可添加)
 		{
 			引导线的图标.sprite = 添加图标;
 		}
@@ -73,7 +73,7 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 			引导线的图标.sprite = 开启图标;
 		}
 
-		if (UI.免费复活3次状态 == 关卡内UI设定.增强道具状态.无)
+		if (UI.免费复活3次状态 == 关卡内UI设定.增强道具状态.可添加)
 		{
 			免费复活3次的图标.sprite = 添加图标;
 		}
@@ -113,7 +113,7 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 		引导线按钮.GetComponent<RectTransform>().DOScale(this.开启中大小, 0.125f);
 		// The first press only opens the purchase panel; a confirm or cancel recorded earlier is
 		// acted on during a later press.
-		if (UI.引导线状态 == 关卡内UI设定.增强道具状态.无)
+		if (UI.引导线状态 == 关卡内UI设定.增强道具状态.可添加)
 		{
 			价格文字.text = UI.引导线价格.ToString();
 			购买界面.SetActive(true);
@@ -163,7 +163,7 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 		Vector2 sizeDelta = 免费复活3次按钮.GetComponent<RectTransform>().sizeDelta;
 		Vector3 localScale = 免费复活3次按钮.GetComponent<RectTransform>().sizeDelta;
 		免费复活3次按钮.GetComponent<RectTransform>().DOScale(this.开启中大小, 0.125f);
-		if (UI.免费复活3次状态 == 关卡内UI设定.增强道具状态.无)
+		if (UI.免费复活3次状态 == 关卡内UI设定.增强道具状态.可添加)
 		{
 			// Buying the revive needs a network connection; when there is none, the no-video panel
 			// is shown instead.
