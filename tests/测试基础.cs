@@ -19,6 +19,14 @@ public abstract class 测试基础
                 if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
             t.TypeInitializer?.Invoke(null, null);
         }
+        场景.注册();
+    }
+
+    /// <summary>Loads a scene of example/ and runs its first frame.</summary>
+    protected static void 进入(int 编号)
+    {
+        Host.LoadScene(编号);
+        Host.Frame();
     }
 
     protected static void 近似(Vector3 期望, Vector3 实际, float 误差 = 0.02f) =>
