@@ -95,8 +95,8 @@ namespace UnityEngine
                         mb.调用("Start");
                     }
                 }
-                int 数量 = 脚本.Count;
-                for (int i = 0; i < 数量 && i < 脚本.Count; i++)
+                // Scripts added during this pass have not started, so they wait for the next frame.
+                for (int i = 0; i < 脚本.Count; i++)
                     if (脚本[i].已开始 && 可运行(脚本[i])) 脚本[i].调用("Update");
                 到时调用();
                 推进协程();
@@ -219,8 +219,7 @@ namespace UnityEngine
         {
             PlayerLoop.清空();
             PlayerPrefs.DeleteAll();
-            Input.帧结束();
-            Input.按住鼠标(0, false);
+            Input.清空();
             SetScreen(1920, 1080);
             Application.internetReachability = NetworkReachability.NotReachable;
             Application.最后网址 = null;

@@ -46,6 +46,7 @@ namespace UnityEngine
         internal static void 按住鼠标(int 键, bool 按下) { if (按下) 按住.Add(键); else 按住.Remove(键); }
         internal static void 按键(KeyCode 键) => 待按键.Add(键);
         internal static void 帧结束() { 取输入(); 本帧按鼠标.Clear(); 本帧按键.Clear(); }
+        internal static void 清空() { 帧结束(); 待按鼠标.Clear(); 待按键.Clear(); 按住.Clear(); }
 
         public static bool GetMouseButtonDown(int button) { 取输入(); return 本帧按鼠标.Contains(button); }
         public static bool GetMouseButton(int button) { 取输入(); return 按住.Contains(button) || 本帧按鼠标.Contains(button); }
