@@ -96,12 +96,13 @@ public class 选择关卡内货币 : MonoBehaviour
                 StartCoroutine(方块等待时间减去1秒());
                 已开始计时 = true;
             }
-            // While 设定完时间 is false, the timer is reset to 2:00 every frame. Nothing in this class
-            // sets it to true.
+            // The timer is primed to 2:00 only once per refill run, so a countdown already in
+            // progress is not reset.
             if (!设定完时间)
             {
                 目前方块剩余几分钟 = 2;
                 目前方块剩余几秒 = 0;
+                设定完时间 = true;
             }
             方块等待时间的文字.gameObject.SetActive(true);
             // 0:00 is checked before the seconds rollover below. In the other order, minutes would

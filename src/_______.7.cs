@@ -60,10 +60,11 @@ public class 礼包兑换 : MonoBehaviour
     public void 选我()
     {
         已经检查完毕 = false;
+        目前检查的兑换码 = 0;
 
         while (已经检查完毕 == false)
         {
-            if ((输入框.text != 对应兑换码[目前检查的兑换码]) || (目前检查的兑换码 == 对应兑换码.Length))
+            if (目前检查的兑换码 == 对应兑换码.Length)
             {
                 无效兑换码.gameObject.SetActive(true);
                 已经检查完毕 = true;
@@ -71,7 +72,7 @@ public class 礼包兑换 : MonoBehaviour
 
             // On a match, the reward name is shown in the current language, the image is set and
             // all four currencies are added to 选择关卡内货币.
-            if (输入框.text == 对应兑换码[目前检查的兑换码])
+            else if (输入框.text == 对应兑换码[目前检查的兑换码])
             {
                 语言完成设定 = false;
                 目前确认的语言 = 0;
@@ -98,8 +99,11 @@ public class 礼包兑换 : MonoBehaviour
                 已经检查完毕 = true;
             }
 
-            // The input is cleared after every attempt, whether or not it matched.
-            输入框.text = "";
+            // Moves on to the next code; the loop ends at a match or past the last code.
+            目前检查的兑换码++;
         }
+
+        // The input is cleared after every attempt, whether or not it matched.
+        输入框.text = "";
     }
 }

@@ -186,7 +186,9 @@ namespace UnityEngine
 
     public sealed class AudioSource : Behaviour
     {
-        public AudioClip clip { get; set; }
+        private AudioClip 片段;
+        // As in Unity, a new clip stops what was playing until Play.
+        public AudioClip clip { get => 片段; set { if (value != 片段) isPlaying = false; 片段 = value; } }
         public float volume { get; set; } = 1f;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = clip != null;
