@@ -39,6 +39,8 @@ public static class 选择关卡场景
         var 关卡容器 = 物体("关卡");
         foreach (var 页 in new[] { 挑战界面, 商店界面, 徽章界面, 设置界面 }) 页.SetActive(false);
 
+        // The saved language is read before the scripts that look up their texts start.
+        var 语言 = 挂<语言>(UI物体("语言", 画布.transform));
         var 关卡合集 = new 关卡[关卡名.GetLength(0)];
         for (int i = 0; i < 关卡合集.Length; i++)
         {
@@ -96,7 +98,6 @@ public static class 选择关卡场景
         UI.敬请期待 = 场景工具.音乐("敬请期待", 5f);
         补齐(UI, 旅程界面.transform);
 
-        var 语言 = 挂<语言>(UI.gameObject);
         var 中文框 = 挂<选择单个框>(UI物体("简体中文", 设置界面.transform));
         var 英文框 = 挂<选择单个框>(UI物体("English", 设置界面.transform));
         中文框.其它框 = new[] { 英文框 };

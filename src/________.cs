@@ -379,9 +379,7 @@ public class 选择关卡界面设定 : MonoBehaviour
     }
 
     /// <summary>
-    /// After a purchase the second check runs on the reduced balance, so it can open the add-gems
-    /// panel right after unlocking with too few gems left for the price again; e.g. price 30, 50
-    /// gems leaves 20, so 30 &gt; 20 relocks the level.
+    /// Too few gems for the price opens the add-gems panel and leaves the level locked.
     /// </summary>
     public void 用宝石解锁关卡选我()
     {
@@ -390,7 +388,7 @@ public class 选择关卡界面设定 : MonoBehaviour
             货币.宝石 = 货币.宝石 - 关卡合集[关卡ID].价格;
             关卡合集[关卡ID].是否解锁 = 1;
         }
-        if (关卡合集[关卡ID].价格 > 货币.宝石)
+        else if (关卡合集[关卡ID].价格 > 货币.宝石)
         {
             货币.如果是添加宝石按钮选我();
             关卡合集[关卡ID].是否解锁 = 0;

@@ -199,7 +199,7 @@ public class 选择关卡测试 : 测试基础
     [Fact]
     public void L5_用宝石解锁关卡()
     {
-        var UI = 打开(宝石: 250, 解锁: new[] { 0 });
+        var UI = 打开(宝石: 150, 解锁: new[] { 0 });
         UI.右边按钮.右按钮选我();
         Host.Frame();
         Assert.True(UI.未解锁关卡界面.activeSelf);
@@ -207,7 +207,7 @@ public class 选择关卡测试 : 测试基础
         Assert.False(UI.进入关卡按钮.gameObject.activeSelf);
         UI.用宝石解锁关卡选我();
         Host.Frame();
-        Assert.Equal(150, UI.货币.宝石);
+        Assert.Equal(50, UI.货币.宝石);
         Assert.Equal(1, PlayerPrefs.GetInt("是否解锁关卡1"));
         Assert.False(UI.未解锁关卡界面.activeSelf);
         Assert.True(UI.进入关卡按钮.gameObject.activeSelf);
@@ -484,7 +484,7 @@ public class 选择关卡测试 : 测试基础
     public void L12_切换到英文()
     {
         var UI = 打开();
-        var 语言 = UI.GetComponent<语言>();
+        var 语言 = Object.FindObjectOfType<语言>();
         var 框 = 语言.语言选择框;
         框[1].对应选择框.当被点击时();
         语言.切换至English();
@@ -511,8 +511,9 @@ public class 选择关卡测试 : 测试基础
     {
         PlayerPrefs.SetInt("语言", 1);
         var UI = 打开();
-        var 框 = UI.GetComponent<语言>().语言选择框;
+        var 框 = Object.FindObjectOfType<语言>().语言选择框;
         Assert.Equal(1, 语言.目前语言);
+        Assert.Equal("First Steps", UI.关卡文字.text);
         页签<画质>(UI.Lower.设置.选我);
         Assert.True(框[1].对应选择框.选择中 && 框[1].对应选择框.内部.activeSelf);
         Assert.False(框[0].对应选择框.选择中 || 框[0].对应选择框.内部.activeSelf);
@@ -522,7 +523,7 @@ public class 选择关卡测试 : 测试基础
     public void 换语言后各处文字随之改变()
     {
         var UI = 打开(宝石: 0);
-        UI.GetComponent<语言>().切换至English();
+        Object.FindObjectOfType<语言>().切换至English();
         Host.Frame();
         Assert.Equal("First Steps", UI.免费关卡.免费关卡展示名.text);
         var 画质 = 页签<画质>(UI.Lower.设置.选我);
