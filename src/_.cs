@@ -186,7 +186,7 @@ public class 线 : MonoBehaviour
         }
         else if (目前皇冠数 >= 0 || 目前爱心存档点数 >= 0 && 货币.爱心 > 0)//还可以复活
         {
-            复活界面.SetActive(true);
+            FindObjectOfType<关卡内UI设定>().是在复活界面 = true;
             货币.还原货币界面();
         }
         // The end screen fades from 0 to 1 alpha over half a second, and the score is saved only

@@ -43,11 +43,11 @@ public class 皇冠 : MonoBehaviour
         {
             Destroy(线.Way.Dequeue());
         }
-        foreach (var 单独每一个引导 in FindObjectsOfType<引导线>())
+        foreach (var 单独每一个引导 in FindObjectsOfType<引导线>(true))
         {
             单独每一个引导.重置();
         }
-        foreach (var 单独每一个钻石 in FindObjectsOfType<钻石>())
+        foreach (var 单独每一个钻石 in FindObjectsOfType<钻石>(true))
         {
             单独每一个钻石.复原();
         }

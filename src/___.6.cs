@@ -16,9 +16,9 @@ public class 金字塔 : MonoBehaviour
     public void 通关()
     {
         
-        FindObjectOfType<线>().保存分数();
         播放皇冠声音();
         FindObjectOfType<线>().目前百分比=100;
+        FindObjectOfType<线>().保存分数();
         FindObjectOfType<线>().通关 = true;
         FindObjectOfType<关卡内UI设定>().是在结束界面 = true;
         // Alpha is reset first so the fade always runs from 0 to 1 over one second, whatever the
