@@ -30,10 +30,7 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 localPosition { get => 本地位置; set => 本地位置 = value; }
-        public Quaternion localRotation { get => 本地旋转; set => 本地旋转 = value; }
         public Vector3 localScale { get => 本地缩放; set => 本地缩放 = value; }
-        public Vector3 localEulerAngles { get => 本地旋转.eulerAngles; set => 本地旋转 = Quaternion.Euler(value); }
 
         public Vector3 position
         {
@@ -49,7 +46,6 @@ namespace UnityEngine
 
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => 父 == null ? 本地缩放 : Vector3.Scale(父.lossyScale, 本地缩放);
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 position) => this.position + rotation * Vector3.Scale(lossyScale, position);
 
