@@ -25,15 +25,15 @@ public static class Program
         var UI = Object.FindObjectOfType<选择关卡界面设定>();
         说("选择关卡", 关卡卡片(UI));
 
-        Object.FindObjectsOfType<切换关卡按钮>()[1].右按钮选我();
+        UI.右边按钮.右按钮选我();
         Host.Seconds(0.5f);
         说("向右", 关卡卡片(UI));
-        Object.FindObjectsOfType<切换关卡按钮>()[0].左按钮选我();
+        UI.左边按钮.左按钮选我();
         Host.Seconds(0.5f);
         说("向左", 关卡卡片(UI));
         if (选择关卡界面设定.关卡ID != 0)
         {
-            Object.FindObjectsOfType<切换关卡按钮>()[0].左按钮选我();
+            UI.左边按钮.左按钮选我();
             Host.Seconds(0.5f);
             说("向左", 关卡卡片(UI));
         }
