@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 /// <summary>
-/// Drives the player line: it moves forward every frame, turns on each click, grows a trail segment
+/// Drives the player line: it moves forward every frame of the run, turns on each click, grows a trail segment
 /// and ends the run on walls.
 /// </summary>
 public class 线 : MonoBehaviour
@@ -108,9 +108,6 @@ public class 线 : MonoBehaviour
         保存皇冠数 = 该场景编号.ToString() + "皇冠";
         if (!结束了 && 开始了)//当游戏为还没结束且开始了时
         {
-            // This is reset every frame while running, so a wall hit only stops movement once the
-            // run is over or the level has not started.
-            可以继续移动 = true;
             // Uses 已减去方块 so the 方块 count drops only once per run, not every frame.
             if (开始了 && !已减去方块)
             {
@@ -143,9 +140,8 @@ public class 线 : MonoBehaviour
                 线身.transform.Translate(Vector3.forward * 移动距离 * 速度 * Time.deltaTime, Space.Self);//线的追尾（通过缩放和坐标的改变构成）
             }
         }
-        if (可以继续移动)
+        if (可以继续移动 && 开始了 && !结束了)
         {
-            // This runs even before the start, as long as 可以继续移动 is true.
             transform.Translate(Vector3.forward * 速度 * 5f * Time.deltaTime, Space.Self);//线的向前移动
         }
     }
@@ -186,6 +182,7 @@ public class 线 : MonoBehaviour
         }
         else if (目前皇冠数 >= 0 || 目前爱心存档点数 >= 0 && 货币.爱心 > 0)//还可以复活
         {
+            开始了 = false;//等待复活时线停下
             FindObjectOfType<关卡内UI设定>().是在复活界面 = true;
             货币.还原货币界面();
         }

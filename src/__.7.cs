@@ -54,6 +54,11 @@ public class 皇冠 : MonoBehaviour
         线.目前皇冠数--;
         // Gems reset to 0 since 钻石.复原 restores them all to the level.
         线.目前钻石数 = 0;
+        // The run goes on from the crown, as after 继续游戏.
+        线.死亡 = false;
+        线.可以继续移动 = true;
+        线.GetComponent<Rigidbody>().constraints = ~RigidbodyConstraints.FreezePositionY;
+        线.开始了 = true;
         // Removes only this component, so the crown can be used once to revive.
         Destroy(this);
     }

@@ -18,10 +18,10 @@ public class 道路制造者 : MonoBehaviour
         // frame.
         if (Input.GetMouseButton (0))
         {
-            路 = Instantiate(路的形体, new Vector3(线.线的尾巴.transform.position.x, 线.线的尾巴.transform.position.y - 1, 线.线的尾巴.transform.position.z), 线.线的尾巴.transform.rotation);
+            路 = Instantiate(路的形体, new Vector3(线.线身.transform.position.x, 线.线身.transform.position.y - 1, 线.线身.transform.position.z), 线.线身.transform.rotation);
             // The footprint is the tail's x and z scale plus 路宽, with height fixed at 1. For
             // example, a 1×1 tail with 路宽 0.5 gives 1.5×1.5.
-            路.transform.localScale = new Vector3(线.线的尾巴.transform.localScale.x + 路宽, 1,线.线的尾巴.transform.localScale.z + 路宽 );
+            路.transform.localScale = new Vector3(线.线身.transform.localScale.x + 路宽, 1,线.线身.transform.localScale.z + 路宽 );
         }
     }
 

@@ -27,9 +27,6 @@ public class 死亡触发器 : MonoBehaviour
         // The camera follows a frozen marker so it stops at the death spot.
         FindObjectOfType<跟随摄像机>().要跟随的物体 = FindObjectOfType<结束坐标>().线最后位置;
         FindObjectOfType<结束坐标>().已经结束 = true;
-        FindObjectOfType<关卡内UI设定>().是在结束界面 = true;
-        FindObjectOfType<关卡内UI设定>().结束界面.GetComponent<CanvasGroup>().alpha = 0f;
-        DOTween.To(() => FindObjectOfType<关卡内UI设定>().结束界面.GetComponent<CanvasGroup>().alpha, (alpha) => FindObjectOfType<关卡内UI设定>().结束界面.GetComponent<CanvasGroup>().alpha = alpha, 1f, 0.5f);
         DOTween.To(() => 线.音乐.volume, (sound) => 线.音乐.volume = sound, 0f, 3f);
         线.死亡 = true;
         线.游戏结束(false, true);

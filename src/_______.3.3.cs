@@ -6,8 +6,7 @@ public class 金字塔停止移动 : MonoBehaviour
         if (other.tag == "线")
         {
             Debug.Log("成功使线停止移动");
-            // Clearing 开始了 stops input, trail growth and progress, though forward motion
-            // continues.
+            // Clearing 开始了 stops forward motion, input, trail growth and progress.
             FindObjectOfType<线>().开始了 = false;
         }
     }

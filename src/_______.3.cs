@@ -9,6 +9,10 @@ public class 关卡内复活界面 : MonoBehaviour
     /// </summary>
     public void 当按下返回按钮时()
     {
+        // Going back gives up the revive: the run ends as a death with no crown left.
+        线 线 = FindObjectOfType<线>();
+        线.目前皇冠数 = 0;
+        线.游戏结束(false, true);
         关卡内UI设定 UI = FindObjectOfType<关卡内UI设定>();
         UI.是在选择增强道具界面 = false;
         UI.是在准备界面 = false;

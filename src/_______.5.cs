@@ -50,9 +50,9 @@ public class 关卡内结束界面 : MonoBehaviour
         {
             if (线.目前皇冠数 == 0)
             {
-                // Below three crowns, the saved 关卡皇冠 == 3 and 关卡钻石 == 10 pick perfect-style
+                // Below three crowns, this level's saved 3 crowns and 10 diamonds pick perfect-style
                 // sprites, keeping an earlier perfect result's look.
-                if ((PlayerPrefs.GetInt("关卡皇冠") == 3) && (PlayerPrefs.GetInt("关卡钻石") == 10))
+                if ((PlayerPrefs.GetInt(线.保存皇冠数) == 3) && (PlayerPrefs.GetInt(线.保存钻石数) == 10))
                 {
                     皇冠_1.sprite = 完美皇冠未点亮;
                     皇冠_2.sprite = 完美皇冠未点亮;
@@ -69,7 +69,7 @@ public class 关卡内结束界面 : MonoBehaviour
             }
             if (线.目前皇冠数 == 1)
             {
-                if ((PlayerPrefs.GetInt("关卡皇冠") == 3) && (PlayerPrefs.GetInt("关卡钻石") == 10))
+                if ((PlayerPrefs.GetInt(线.保存皇冠数) == 3) && (PlayerPrefs.GetInt(线.保存钻石数) == 10))
                 {
                     皇冠_1.sprite = 完美皇冠已点亮;
                     皇冠_2.sprite = 完美皇冠未点亮;
@@ -86,7 +86,7 @@ public class 关卡内结束界面 : MonoBehaviour
             }
             if (线.目前皇冠数 == 2)
             {
-                if ((PlayerPrefs.GetInt("关卡皇冠") == 3) && (PlayerPrefs.GetInt("关卡钻石") == 10))
+                if ((PlayerPrefs.GetInt(线.保存皇冠数) == 3) && (PlayerPrefs.GetInt(线.保存钻石数) == 10))
                 {
                     皇冠_1.sprite = 完美皇冠已点亮;
                     皇冠_2.sprite = 完美皇冠已点亮;
@@ -123,7 +123,7 @@ public class 关卡内结束界面 : MonoBehaviour
         }
         if (线.通关 == false && 线.死亡 == true)
         {
-            if ((PlayerPrefs.GetInt("关卡皇冠") == 3) && (PlayerPrefs.GetInt("关卡钻石") == 10))
+            if ((PlayerPrefs.GetInt(线.保存皇冠数) == 3) && (PlayerPrefs.GetInt(线.保存钻石数) == 10))
             {
                 皇冠_1.sprite = 完美皇冠未点亮;
                 皇冠_2.sprite = 完美皇冠未点亮;

@@ -36,7 +36,15 @@ public class 关卡测试 : 测试基础
     [Fact]
     public void G1_线前进点击转向线尾生长()
     {
-        var 线 = 开局();
+        PlayerPrefs.SetInt("方块", 15);
+        进入(场景.第一关);
+        var 线 = Object.FindObjectOfType<线>();
+        var 出生点 = 线.transform.position;
+        Object.FindObjectOfType<关卡内选择增强道具界面>().按下开始按钮时();
+        Host.Seconds(2f);
+        近似(出生点, 线.transform.position);
+        Object.FindObjectOfType<关卡内准备界面>().当按下开始按钮时();
+        Host.Seconds(1.5f);
         Assert.Equal(14, Object.FindObjectOfType<关卡内货币>().方块);
         Assert.True(线.音乐.isPlaying);
         var 起点 = 线.transform.position;
@@ -59,7 +67,7 @@ public class 关卡测试 : 测试基础
     }
 
     [Fact]
-    public void G2_撞墙无皇冠时结束并保存记录()
+    public void G2_撞墙无皇冠时结束保存_有皇冠时停住等复活()
     {
         var 线 = 开局();
         Host.Collide(线.gameObject, 关卡场景.墙);
@@ -76,6 +84,20 @@ public class 关卡测试 : 测试基础
         Host.Seconds(2.5f);
         近似(位置, 线.transform.position);
         Assert.Equal(0f, 线.音乐.volume, 3);
+
+        // A crown and a heart left: the revive panel waits and the run stands.
+        PlayerPrefs.SetInt("爱心", 1);
+        线 = 开局();
+        Host.Trigger(线.gameObject, 关卡场景.皇冠们[0].gameObject);
+        Host.Collide(线.gameObject, 关卡场景.墙);
+        (位置, int 百分比, float 长) = (线.transform.position, 线.目前百分比, 线.线身.transform.localScale.z);
+        Host.Click();
+        Host.Seconds(2f);
+        Assert.True(UI.复活界面.activeSelf);
+        Assert.False(线.结束了 || UI.结束界面.activeSelf);
+        近似(位置, 线.transform.position);
+        Assert.Equal(0f, 线.transform.eulerAngles.y, 1);
+        Assert.Equal((百分比, 长), (线.目前百分比, 线.线身.transform.localScale.z));
     }
 
     [Fact]
@@ -123,6 +145,8 @@ public class 关卡测试 : 测试基础
         Host.Trigger(线.gameObject, 皇冠.gameObject);
         Assert.Equal(1, 线.目前皇冠数);
         Assert.False(皇冠.皇冠的模型.activeSelf || 皇冠.GetComponent<BoxCollider>().enabled);
+        Host.Trigger(线.gameObject, 皇冠.gameObject);
+        Assert.Equal(1, 线.目前皇冠数);
         Host.Seconds(2.9f);
         Assert.Equal("未获取皇冠", 标记.material.name);
         Host.Seconds(0.2f);
@@ -137,7 +161,7 @@ public class 关卡测试 : 测试基础
         Assert.True(UI.复活界面.activeSelf);
         Assert.False(UI.结束界面.activeSelf || 线.结束了);
 
-        关卡场景.按下复活按钮();
+        皇冠.复活();
         近似(new Vector3(0, 0.5f, 15), 线.transform.position);
         Assert.Empty(线.Way);
         Assert.Equal(0, 数("线的尾巴(Clone)"));
@@ -146,8 +170,13 @@ public class 关卡测试 : 测试基础
         Assert.True(钻石.gameObject.activeSelf && 引导.gameObject.activeSelf);
         Assert.Equal("未获取皇冠", 标记.material.name);
         Assert.False(皇冠);
-        Host.Frame();
-        Assert.False(UI.复活界面.activeSelf);
+        Assert.False(线.死亡);
+        Assert.NotEqual(RigidbodyConstraints.FreezeAll, 线.GetComponent<Rigidbody>().constraints);
+        int 百分比 = 线.目前百分比;
+        Host.Click();
+        Host.Seconds(1f);
+        近似(new Vector3(5, 0.5f, 15), 线.transform.position);
+        Assert.Equal(百分比 + 5, 线.目前百分比);
     }
 
     [Fact]
@@ -175,9 +204,10 @@ public class 关卡测试 : 测试基础
         var 门 = Object.FindObjectOfType<金字塔开门>();
         Host.Trigger(线.gameObject, 关卡场景.金字塔开门区);
         Host.Trigger(线.gameObject, 关卡场景.金字塔内部);
-        int 百分比 = 线.目前百分比;
+        (int 百分比, var 位置) = (线.目前百分比, 线.transform.position);
         Host.Seconds(0.5f);
         Assert.Equal(百分比, 线.目前百分比);
+        近似(位置, 线.transform.position);
         Assert.Equal(-2f, 门.左门.transform.position.x, 2);
         Assert.Equal(2f, 门.右门.transform.position.x, 2);
         Assert.False(UI.结束界面.activeSelf || PlayerPrefs.HasKey("2百分比"));
@@ -207,6 +237,17 @@ public class 关卡测试 : 测试基础
         Assert.True(UI.结束界面.activeSelf);
         Assert.Equal(1f, UI.结束界面.GetComponent<CanvasGroup>().alpha, 2);
         Assert.InRange(线.音乐.volume, 0.1f, 0.9f);
+
+        // A revive left: the revive panel alone, and the line stands.
+        PlayerPrefs.SetInt("爱心", 1);
+        线 = 开局();
+        Host.Trigger(线.gameObject, 关卡场景.皇冠们[0].gameObject);
+        Host.Trigger(线.gameObject, 关卡场景.死亡区);
+        位置 = 线.transform.position;
+        Host.Seconds(1f);
+        Assert.True(UI.复活界面.activeSelf);
+        Assert.False(UI.结束界面.activeSelf || 线.结束了);
+        近似(位置, 线.transform.position);
     }
 
     [Fact]
@@ -272,6 +313,8 @@ public class 关卡测试 : 测试基础
         UI.引导线状态 = 关卡内UI设定.增强道具状态.开启中; // bought and on at the power-up screen
         var 线 = 开始().gameObject;
         var 标 = Object.FindObjectsOfType<引导线>();
+        foreach (var 一 in 标) 一.GetComponent<BoxCollider>().size = Vector3.zero;
+        Host.Frame();
         Assert.Equal(Vector3.one, 标[0].GetComponent<BoxCollider>().size);
         Assert.Equal(new Vector3(0.005f, 1, 0.05f), 标[1].GetComponent<BoxCollider>().size);
         Host.Trigger(线, 标[1].gameObject, "Stay");
@@ -294,10 +337,14 @@ public class 关卡测试 : 测试基础
 
         Host.Hold(0, true);
         Host.Frames(3);
+        var 尾 = 线.GetComponent<线>().线身.transform;
+        var 最后的路 = Object.FindObjectsOfType<GameObject>().Last(o => o.name == "路(Clone)").transform;
+        近似(尾.position + Vector3.down, 最后的路.position);
+        Assert.Equal(尾.eulerAngles, 最后的路.eulerAngles);
+        近似(new Vector3(1.5f, 1, 尾.localScale.z + 0.5f), 最后的路.localScale);
         Host.Hold(0, false);
         Host.Frames(3);
         Assert.Equal(路 + 4, 数("路(Clone)"));
-        Assert.Equal(new Vector3(1.5f, 1, 1.5f), Object.FindObjectsOfType<GameObject>().Last(o => o.name == "路(Clone)").transform.localScale);
     }
 
     [Fact]

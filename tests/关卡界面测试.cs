@@ -125,14 +125,16 @@ public class 关卡界面测试 : 测试基础
         Host.Frame();
         Assert.True(暂停.UI界面.activeSelf);
         Assert.False(线.音乐.isPlaying);
-        int 百分比 = 线.目前百分比;
-        Host.Seconds(1f);
+        (int 百分比, var 位置) = (线.目前百分比, 线.transform.position);
+        Host.Seconds(2f);
         Assert.Equal(百分比, 线.目前百分比);
+        近似(位置, 线.transform.position);
         暂停.继续游戏();
         Host.Seconds(1f);
         Assert.False(暂停.UI界面.activeSelf);
         Assert.True(线.音乐.isPlaying);
         Assert.True(线.目前百分比 > 百分比);
+        近似(位置 + new Vector3(0, 0, 5), 线.transform.position);
         暂停.退出游戏();
         Host.Seconds(0.5f);
         Assert.Equal(1f, 暂停.退出动画界面.alpha, 2);
@@ -151,29 +153,43 @@ public class 关卡界面测试 : 测试基础
         Assert.False(暂停.UI界面.activeSelf);
         开跑();
         Host.SendToAll("OnApplicationPause", true);
+        var 位置 = 线.transform.position;
+        Host.Seconds(1f);
         Assert.True(暂停.UI界面.activeSelf);
         Assert.False(线.可以移动);
+        近似(位置, 线.transform.position);
     }
 
     [Fact]
-    public void G13_复活界面按返回后只剩结束界面()
+    public void G13_复活界面按返回后只剩结束界面且结束保存()
     {
+        PlayerPrefs.SetInt("爱心", 1);
         进关卡();
         开跑();
         Host.Trigger(线.gameObject, 关卡场景.皇冠们[0].gameObject);
         Host.Collide(线.gameObject, 关卡场景.墙);
         Host.Frame();
+        Assert.True(UI.复活界面.activeSelf);
         UI.复活界面.GetComponent<关卡内复活界面>().当按下返回按钮时();
+        (int 百分比, var 位置) = (线.目前百分比, 线.transform.position);
+        Host.Click();
         Host.Seconds(0.6f);
         Assert.True(UI.结束界面.activeSelf);
         Assert.False(UI.复活界面.activeSelf);
         Assert.Equal(1f, UI.结束界面.GetComponent<CanvasGroup>().alpha, 2);
+        Assert.True(线.结束了);
+        Assert.Equal(百分比, PlayerPrefs.GetInt("2百分比"));
+        Assert.Equal(百分比, 线.目前百分比);
+        近似(位置, 线.transform.position);
+        Assert.Equal(0f, 线.transform.eulerAngles.y, 1);
     }
 
     [Fact]
     public void G14_结束界面显示关卡名进度钻石_重玩图标每三秒转一圈()
     {
         语言.目前语言 = 1;
+        PlayerPrefs.SetInt("2皇冠", 3); // a perfect saved before
+        PlayerPrefs.SetInt("2钻石", 10);
         进关卡();
         开跑();
         foreach (var 钻石 in Object.FindObjectsOfType<钻石>()[..3]) Host.Trigger(线.gameObject, 钻石.gameObject);
@@ -183,7 +199,7 @@ public class 关卡界面测试 : 测试基础
         Assert.Equal(选择关卡场景.关卡名[0, 1], 结束.展示关卡名.text);
         Assert.Equal(线.目前百分比 + "%", 结束.展示进度.text);
         Assert.Equal("3/10", 结束.展示钻石.text);
-        Assert.Same(结束.一般皇冠未点亮, 结束.皇冠_1.sprite);
+        Assert.Same(结束.完美皇冠未点亮, 结束.皇冠_1.sprite);
         bool 转了 = false;
         for (int i = 0; i < 150; i++)
         {
@@ -197,7 +213,8 @@ public class 关卡界面测试 : 测试基础
     [Fact]
     public void 结束界面_零到三个皇冠与完美通关的皇冠图()
     {
-        foreach (var (皇冠数, 钻石数) in new[] { (0, 0), (1, 0), (2, 10), (3, 9), (3, 10) })
+        // Records add up run by run: after (3, 9), 3 crowns and 10 diamonds are saved.
+        foreach (var (皇冠数, 钻石数, 完美样式) in new[] { (0, 0, false), (1, 0, false), (2, 10, false), (3, 9, false), (3, 10, true), (1, 0, true) })
         {
             进关卡();
             开跑();
@@ -209,7 +226,7 @@ public class 关卡界面测试 : 测试基础
             bool 完美 = 皇冠数 == 3 && 钻石数 == 10;
             var 图 = new[] { 结束.皇冠_1.sprite, 结束.皇冠_2.sprite, 结束.皇冠_3.sprite };
             for (int i = 0; i < 3; i++)
-                Assert.Same(i >= 皇冠数 ? 结束.一般皇冠未点亮 : 完美 ? 结束.完美皇冠已点亮 : 结束.一般皇冠已点亮, 图[i]);
+                Assert.Same(i >= 皇冠数 ? (完美样式 ? 结束.完美皇冠未点亮 : 结束.一般皇冠未点亮) : 完美样式 ? 结束.完美皇冠已点亮 : 结束.一般皇冠已点亮, 图[i]);
             Assert.Equal(完美, 结束.完美图标.activeSelf);
         }
     }
@@ -253,6 +270,8 @@ public class 关卡界面测试 : 测试基础
     public void G16_关卡内文本按语言显示_修改语言了时刷新()
     {
         语言.目前语言 = 1;
+        PlayerPrefs.SetInt("2皇冠", 3); // a perfect saved before
+        PlayerPrefs.SetInt("2钻石", 10);
         进关卡();
         var UI语言 = Object.FindObjectOfType<关卡内UI设定语言>();
         Assert.Equal("Tap to turn", Object.FindObjectOfType<关卡内可视文本语言设定>().文本[0].text);

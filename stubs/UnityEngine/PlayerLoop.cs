@@ -194,19 +194,23 @@ namespace UnityEngine
 
         public static string LastOpenedURL => Application.最后网址;
 
-        /// <summary>The messages Unity's physics sends to both objects of a trigger contact ("Enter", "Stay" or "Exit").</summary>
+        /// <summary>The messages Unity's physics sends to both objects of a trigger contact ("Enter", "Stay" or "Exit"); none while a collider is disabled.</summary>
         public static void Trigger(GameObject a, GameObject b, string phase = "Enter")
         {
+            if (!接触(a, b)) return;
             a.SendMessage("OnTrigger" + phase, b.GetComponent<Collider>());
             b.SendMessage("OnTrigger" + phase, a.GetComponent<Collider>());
         }
 
-        /// <summary>The messages Unity's physics sends to both objects of a collision ("Enter" or "Exit").</summary>
+        /// <summary>The messages Unity's physics sends to both objects of a collision ("Enter" or "Exit"); none while a collider is disabled.</summary>
         public static void Collide(GameObject a, GameObject b, string phase = "Enter")
         {
+            if (!接触(a, b)) return;
             a.SendMessage("OnCollision" + phase, new Collision(b.GetComponent<Collider>()));
             b.SendMessage("OnCollision" + phase, new Collision(a.GetComponent<Collider>()));
         }
+
+        static bool 接触(GameObject a, GameObject b) => a.GetComponent<Collider>()?.enabled != false && b.GetComponent<Collider>()?.enabled != false;
 
         /// <summary>Unity's OnApplicationPause / OnApplicationQuit, sent to every loaded object.</summary>
         public static void SendToAll(string message, object value = null)
