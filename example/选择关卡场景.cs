@@ -21,6 +21,7 @@ public static class 选择关卡场景
         补齐(加载);
         var 块 = 挂<加载块>(UI物体("加载块", 画布.transform));
         块.时间 = 1.5f;
+        块.颜色 = new Color(1f, 0.5f, 0f);
         补齐(块);
     }
 

@@ -14,20 +14,12 @@ public class 加载块 : MonoBehaviour {
 
     private void Start()
     {
-        // The float color channels are turned into text and parsed as bytes, so only channel
-        // values of exactly 0 or 1 parse without an exception.
-        加载块_1.color = new Color32(byte.Parse(颜色.r.ToString()), byte.Parse(颜色.g.ToString()), byte.Parse(颜色.b.ToString()), byte.Parse(((0).ToString())));
-        加载块_2.color = new Color32(byte.Parse(颜色.r.ToString()), byte.Parse(颜色.g.ToString()), byte.Parse(颜色.b.ToString()), byte.Parse(((0).ToString())));
-        加载块_3.color = new Color32(byte.Parse(颜色.r.ToString()), byte.Parse(颜色.g.ToString()), byte.Parse(颜色.b.ToString()), byte.Parse(((0).ToString())));
-    }
-    void Update () {
-        // New tweens start every frame, and the fade-out is started right after the fade-in on the
-        // same image.
-        加载块_1.DOColor(new Color32(byte.Parse(颜色.r.ToString()), byte.Parse(颜色.g.ToString()), byte.Parse(颜色.b.ToString()), byte.Parse(((255).ToString()))), 时间 / 2);
-        加载块_1.DOColor(new Color32(byte.Parse(颜色.r.ToString()), byte.Parse(颜色.g.ToString()), byte.Parse(颜色.b.ToString()), byte.Parse(((0).ToString()))), 时间 / 2);
-        加载块_2.DOColor(new Color32(byte.Parse(颜色.r.ToString()), byte.Parse(颜色.g.ToString()), byte.Parse(颜色.b.ToString()), byte.Parse(((255).ToString()))), 时间 / 2);
-        加载块_2.DOColor(new Color32(byte.Parse(颜色.r.ToString()), byte.Parse(颜色.g.ToString()), byte.Parse(颜色.b.ToString()), byte.Parse(((0).ToString()))), 时间 / 2);
-        加载块_3.DOColor(new Color32(byte.Parse(颜色.r.ToString()), byte.Parse(颜色.g.ToString()), byte.Parse(颜色.b.ToString()), byte.Parse(((255).ToString()))), 时间 / 2);
-        加载块_3.DOColor(new Color32(byte.Parse(颜色.r.ToString()), byte.Parse(颜色.g.ToString()), byte.Parse(颜色.b.ToString()), byte.Parse(((0).ToString()))), 时间 / 2);
+        // Each image takes 颜色 at alpha 0, then fades in over 时间/2 and out again, over and over.
+        加载块_1.color = new Color(颜色.r, 颜色.g, 颜色.b, 0);
+        加载块_2.color = new Color(颜色.r, 颜色.g, 颜色.b, 0);
+        加载块_3.color = new Color(颜色.r, 颜色.g, 颜色.b, 0);
+        加载块_1.DOColor(new Color(颜色.r, 颜色.g, 颜色.b, 1), 时间 / 2).SetLoops(-1, LoopType.Yoyo);
+        加载块_2.DOColor(new Color(颜色.r, 颜色.g, 颜色.b, 1), 时间 / 2).SetLoops(-1, LoopType.Yoyo);
+        加载块_3.DOColor(new Color(颜色.r, 颜色.g, 颜色.b, 1), 时间 / 2).SetLoops(-1, LoopType.Yoyo);
     }
 }

@@ -29,15 +29,12 @@ public class 启动场景测试 : 测试基础
     {
         进入(场景.启动);
         var 块 = Object.FindObjectOfType<加载块>();
-        foreach (var 图 in new[] { 块.加载块_1, 块.加载块_2, 块.加载块_3 })
-            Assert.Equal(new Color(0, 0, 0, 0), 图.color);
-        Host.Frames(30);
-        // Every frame starts a fade-in and then a fade-out on each image: the alpha moves between
-        // them while the colour stays.
-        foreach (var 图 in new[] { 块.加载块_1, 块.加载块_2, 块.加载块_3 })
+        // The scene's 颜色 is (1, 0.5, 0); 时间 1.5 s: in over 0.75 s, out over 0.75 s, again.
+        foreach (float 透明 in new[] { 0f, 1f, 0f, 1f })
         {
-            Assert.InRange(图.color.a, 0.01f, 0.99f);
-            Assert.Equal(0f, 图.color.r + 图.color.g + 图.color.b);
+            foreach (var 图 in new[] { 块.加载块_1, 块.加载块_2, 块.加载块_3 })
+                Assert.Equal((1f, 0.5f, 0f, 透明), (图.color.r, 图.color.g, 图.color.b, System.MathF.Round(图.color.a, 1)));
+            Host.Seconds(0.75f);
         }
     }
 }
