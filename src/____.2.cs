@@ -85,6 +85,7 @@ public class 免费关卡 : MonoBehaviour
 
         if (UI.关卡合集[选择关卡界面设定.关卡ID] != UI.关卡合集[此次免费关卡])
         {
+            此次免费 = false;
             免费关卡按钮.gameObject.SetActive(false);
         }
     }

@@ -199,8 +199,9 @@ public class 选择关卡测试 : 测试基础
     [Fact]
     public void L5_用宝石解锁关卡()
     {
-        var UI = 打开(宝石: 150, 解锁: new[] { 0 });
-        UI.右边按钮.右按钮选我();
+        // Shown first: the locked free level, which has no price panel.
+        var UI = 打开(宝石: 150, 免费: 2, 首次: true, 解锁: new[] { 0 });
+        UI.左边按钮.左按钮选我();
         Host.Frame();
         Assert.True(UI.未解锁关卡界面.activeSelf);
         Assert.Equal("100", UI.关卡价格文字.text);
