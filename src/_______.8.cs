@@ -98,8 +98,8 @@ public class 选择关卡内宝箱 : MonoBehaviour
     }
 
     /// <summary>
-    /// Prizes 4 and 8 show an extra-time line. Prize 0 swaps the name for a level name, using
-    /// 奖励随机关卡 as it was last set by 领取按钮选我.
+    /// Prizes 4 and 8 show an extra-time line. Prize 0 swaps the name for the name of the level
+    /// 领取按钮选我 will unlock.
     /// </summary>
     private void 设置UI()
     {
@@ -125,6 +125,15 @@ public class 选择关卡内宝箱 : MonoBehaviour
         }
         if (已定的奖励 == 0)
         {
+            // Rerolls up to 100 times to find a locked level. After that the last pick is unlocked
+            // anyway, even if it was already unlocked.
+            奖励随机关卡 = Random.Range(0, UI.关卡合集.Length);
+            int 尝试次数 = 0;
+            while (UI.关卡合集[奖励随机关卡].是否解锁 == 1 && 尝试次数 < 100)
+            {
+                奖励随机关卡 = Random.Range(0, UI.关卡合集.Length);
+                尝试次数 += 1;
+            }
             奖励名.text = UI.关卡合集[奖励随机关卡].关卡名称;
         }
     }
@@ -167,17 +176,8 @@ public class 选择关卡内宝箱 : MonoBehaviour
 
     public void 领取按钮选我()
     {
-        // Rerolls up to 100 times to find a locked level. After that the last pick is unlocked
-        // anyway, even if it was already unlocked.
-        奖励随机关卡 = Random.Range(0, UI.关卡合集.Length);
         if (已定的奖励 == 0)
         {
-            int 尝试次数 = 0;
-            while (UI.关卡合集[奖励随机关卡].是否解锁 == 1 && 尝试次数 < 100)
-            {
-                奖励随机关卡 = Random.Range(0, UI.关卡合集.Length);
-                尝试次数 += 1;
-            }
             UI.关卡合集[奖励随机关卡].是否解锁 = 1;
         }
         if (已定的奖励 == 1)

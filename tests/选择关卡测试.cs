@@ -368,7 +368,7 @@ public class 选择关卡测试 : 测试基础
     public void L9_宝箱必得大奖()
     {
         PlayerPrefs.SetFloat("宝箱抽奖次数", 7);
-        var UI = 打开(宝石: 250);
+        var UI = 打开(宝石: 250, 解锁: new[] { 0, 1 });
         var 宝箱 = 页签<选择关卡内宝箱>(UI.Lower.商店.选我);
         Assert.Equal("7/10", 宝箱.宝箱抽奖次数文字.text);
         Assert.Equal(0.7f, 宝箱.宝箱抽奖次数图像.fillAmount, 3);
@@ -378,6 +378,13 @@ public class 选择关卡测试 : 测试基础
         Assert.True(宝箱.获得奖励界面.activeSelf);
         Assert.Equal("无限方块", 宝箱.奖励名.text);
         Assert.Equal("+ 15 分钟", 宝箱.添加了多少文字.text);
+        // Prize 0 (seed 14) names the one locked level, and the claim unlocks that one.
+        宝箱.必得大奖 = false;
+        Random.InitState(14);
+        宝箱.用钻石抽奖按钮选我();
+        Assert.Equal("森林", 宝箱.奖励名.text);
+        宝箱.领取按钮选我();
+        Assert.Equal(1, UI.关卡合集[2].是否解锁);
     }
 
     [Fact]
@@ -395,7 +402,7 @@ public class 选择关卡测试 : 测试基础
             Random.InitState(种子[奖]);
             宝箱.用钻石抽奖按钮选我();
             Assert.Equal(奖, 宝箱.已定的奖励);
-            Assert.Equal(奖 == 0 ? "初心" : 宝箱.各个奖励名称[奖], 宝箱.奖励名.text);
+            if (奖 > 0) Assert.Equal(宝箱.各个奖励名称[奖], 宝箱.奖励名.text);
             Assert.Equal(奖 == 4 || 奖 == 8, 宝箱.添加了多少文字.gameObject.activeSelf);
             var 之前 = (币.方块, 币.宝石, 币.爱心);
             宝箱.领取按钮选我();
@@ -415,7 +422,7 @@ public class 选择关卡测试 : 测试基础
         var 宝箱 = 页签<选择关卡内宝箱>(UI.Lower.商店.选我);
         Random.InitState(2);
         宝箱.用钻石抽奖按钮选我();
-        Random.InitState(5);
+        Random.InitState(1);
         宝箱.用宝石再来一次按钮选我();
         Assert.Equal(0, UI.货币.宝石);
         Assert.Equal(2, 宝箱.已定的奖励);
