@@ -38,7 +38,7 @@ public class 画质 : MonoBehaviour
     {
         // Stored one above Unity's quality index. For example, index 2 becomes level 3, which
         // displays 画质显示文本[2].
-        现在画质等级 = QualitySettings.GetQualityLevel() + 1;
+        现在画质等级 = QualitySettings.GetQualityLevel() + 1 + (最高画质 ? 1 : 0);
 
         语言完成设定 = false;
         目前确认的语言 = 0;

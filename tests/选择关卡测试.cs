@@ -561,6 +561,9 @@ public class 选择关卡测试 : 测试基础
         Assert.True(画质.最高画质);
         进入(场景.第一关);
         Assert.True(Object.FindObjectOfType<关卡内光影设定>().PostProcessVolume.activeSelf);
+        画质 = 页签<画质>(打开().Lower.设置.选我);
+        Assert.Equal("画质：超高+", 画质.画质文字.text);
+        Assert.True(画质.最高画质);
     }
 
     [Fact]
