@@ -76,8 +76,8 @@ public class 关卡内货币 : MonoBehaviour
             方块等待时间的文字.text = 选择关卡内货币.目前方块剩余几分钟.ToString() + ":" + 选择关卡内货币.目前方块剩余几秒.ToString();
         }
         宝石的文字.text = 宝石.ToString();
-        // The heart purchase panel copies whatever the heart label currently shows; this class
-        // never writes 爱心的文字 itself.
+        爱心的文字.text = 爱心.ToString();
+        // The heart purchase panel copies whatever the heart label currently shows.
         爱心购买界面的文字.text = 爱心的文字.text;
     }
 

@@ -221,7 +221,7 @@ public class 关卡界面测试 : 测试基础
         进关卡(方块: 10, 宝石: 7);
         Assert.Equal("10/15", 货币.方块的文字.text);
         Assert.Equal("7", 货币.宝石的文字.text);
-        Assert.Equal(3, 货币.爱心);
+        Assert.Equal("3", 货币.爱心的文字.text);
         货币.如果是添加爱心按钮选我();
         Host.Frames(2);
         Assert.True(货币.爱心的购买界面.activeSelf);

@@ -322,6 +322,7 @@ public class 选择关卡测试 : 测试基础
         Assert.Equal("14/15", 币.方块的文字.text);
         Assert.Equal("30", 币.宝石的文字.text);
         Assert.Equal("7", 币.音符的文字.text);
+        Assert.Equal("41", 币.爱心的文字.text);
         Assert.Equal((Color)new Color32(0, 192, 255, 255), 币.爱心的文字.color);
         Host.Seconds(10);
         Host.Frame();
