@@ -20,8 +20,8 @@ public class 补间样例测试 : 测试基础
         Host.Seconds(1f);
         近似(new Vector3(1, 0, 0), a.position);
         近似(Vector3.zero, b.position);
-        Host.Seconds(0.5f);
-        Assert.True(a.position.y > 0.5f, "the yoyo goes on after two loops");
+        Host.Seconds(100.5f);
+        Assert.True(a.position.y > 0.5f, "the yoyo goes on after a hundred loops");
     }
 
     [Fact]
@@ -42,7 +42,9 @@ public class 补间样例测试 : 测试基础
         近似(Vector3.zero, 目标.position);
         近似(Vector3.one, 目标.localScale);
         Assert.Equal(0f, 目标.eulerAngles.y, 1);
-        Host.Seconds(4.5f);
+        Host.Seconds(1f);
+        Assert.Equal(2f, 目标.position.y, 2);
+        Host.Seconds(3.5f);
         近似(Vector3.zero, 目标.position);
         近似(Vector3.one, 目标.localScale);
     }

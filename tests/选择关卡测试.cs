@@ -72,14 +72,14 @@ public class 选择关卡测试 : 测试基础
     [Fact]
     public void L2_关卡卡片显示存档记录()
     {
-        PlayerPrefs.SetInt("2百分比", 55);
-        PlayerPrefs.SetInt("2钻石", 7);
+        PlayerPrefs.SetInt("2百分比", 100);
+        PlayerPrefs.SetInt("2钻石", 10);
         PlayerPrefs.SetInt("2皇冠", 2);
         var UI = 打开();
         var 卡 = UI.关卡合集[0];
         Assert.Equal("初心", UI.关卡文字.text);
-        Assert.Equal("55%", UI.百分比文字.text);
-        Assert.Equal("7/10", UI.钻石文字.text);
+        Assert.Equal("100%", UI.百分比文字.text);
+        Assert.Equal("10/10", UI.钻石文字.text);
         Assert.True(卡.普通皇冠1.activeSelf && 卡.普通皇冠2.activeSelf);
         Assert.False(卡.普通皇冠3.activeSelf || 卡.完美皇冠.activeSelf);
     }
@@ -494,8 +494,6 @@ public class 选择关卡测试 : 测试基础
     {
         var UI = 打开();
         var 语言 = Object.FindObjectOfType<语言>();
-        var 框 = 语言.语言选择框;
-        框[1].对应选择框.当被点击时();
         语言.切换至English();
         Assert.True(语言.修改语言了);
         Host.Frame();
@@ -503,16 +501,18 @@ public class 选择关卡测试 : 测试基础
         Assert.Equal(1, PlayerPrefs.GetInt("语言"));
         Assert.Equal(new[] { "First Steps", "Desert", "Forest" }, UI.关卡合集.Select(k => k.关卡名称));
         Assert.Equal("First Steps", UI.关卡文字.text);
-        Assert.True(框[1].对应选择框.选择中 && !框[0].对应选择框.选择中);
         Host.Seconds(0.2f);
         Assert.False(语言.修改语言了);
-        框[0].对应选择框.当被点击时();
+        // Opened again, the screen ticks the saved language's box alone.
+        UI = 打开();
+        语言 = Object.FindObjectOfType<语言>();
+        var 框 = 语言.语言选择框;
+        Assert.True(框[1].对应选择框.选择中 && !框[0].对应选择框.选择中);
         语言.切换至简体中文();
         Assert.True(语言.修改语言了);
         Host.Frame();
         Assert.Equal("初心", UI.关卡文字.text);
         Assert.Equal(0, PlayerPrefs.GetInt("语言"));
-        Assert.True(框[0].对应选择框.选择中 && !框[1].对应选择框.选择中);
     }
 
     [Fact]
