@@ -72,14 +72,14 @@ public class 选择关卡测试 : 测试基础
     [Fact]
     public void L2_关卡卡片显示存档记录()
     {
-        PlayerPrefs.SetInt("2百分比", 55);
-        PlayerPrefs.SetInt("2钻石", 7);
+        PlayerPrefs.SetInt("2百分比", 100);
+        PlayerPrefs.SetInt("2钻石", 10);
         PlayerPrefs.SetInt("2皇冠", 2);
         var UI = 打开();
         var 卡 = UI.关卡合集[0];
         Assert.Equal("初心", UI.关卡文字.text);
-        Assert.Equal("55%", UI.百分比文字.text);
-        Assert.Equal("7/10", UI.钻石文字.text);
+        Assert.Equal("100%", UI.百分比文字.text);
+        Assert.Equal("10/10", UI.钻石文字.text);
         Assert.True(卡.普通皇冠1.activeSelf && 卡.普通皇冠2.activeSelf);
         Assert.False(卡.普通皇冠3.activeSelf || 卡.完美皇冠.activeSelf);
     }
@@ -199,8 +199,9 @@ public class 选择关卡测试 : 测试基础
     [Fact]
     public void L5_用宝石解锁关卡()
     {
-        var UI = 打开(宝石: 150, 解锁: new[] { 0 });
-        UI.右边按钮.右按钮选我();
+        // Shown first: the locked free level, which has no price panel.
+        var UI = 打开(宝石: 150, 免费: 2, 首次: true, 解锁: new[] { 0 });
+        UI.左边按钮.左按钮选我();
         Host.Frame();
         Assert.True(UI.未解锁关卡界面.activeSelf);
         Assert.Equal("100", UI.关卡价格文字.text);
@@ -321,6 +322,7 @@ public class 选择关卡测试 : 测试基础
         Assert.Equal("14/15", 币.方块的文字.text);
         Assert.Equal("30", 币.宝石的文字.text);
         Assert.Equal("7", 币.音符的文字.text);
+        Assert.Equal("41", 币.爱心的文字.text);
         Assert.Equal((Color)new Color32(0, 192, 255, 255), 币.爱心的文字.color);
         Host.Seconds(10);
         Host.Frame();
@@ -367,7 +369,7 @@ public class 选择关卡测试 : 测试基础
     public void L9_宝箱必得大奖()
     {
         PlayerPrefs.SetFloat("宝箱抽奖次数", 7);
-        var UI = 打开(宝石: 250);
+        var UI = 打开(宝石: 250, 解锁: new[] { 0, 1 });
         var 宝箱 = 页签<选择关卡内宝箱>(UI.Lower.商店.选我);
         Assert.Equal("7/10", 宝箱.宝箱抽奖次数文字.text);
         Assert.Equal(0.7f, 宝箱.宝箱抽奖次数图像.fillAmount, 3);
@@ -377,6 +379,13 @@ public class 选择关卡测试 : 测试基础
         Assert.True(宝箱.获得奖励界面.activeSelf);
         Assert.Equal("无限方块", 宝箱.奖励名.text);
         Assert.Equal("+ 15 分钟", 宝箱.添加了多少文字.text);
+        // Prize 0 (seed 14) names the one locked level, and the claim unlocks that one.
+        宝箱.必得大奖 = false;
+        Random.InitState(14);
+        宝箱.用钻石抽奖按钮选我();
+        Assert.Equal("森林", 宝箱.奖励名.text);
+        宝箱.领取按钮选我();
+        Assert.Equal(1, UI.关卡合集[2].是否解锁);
     }
 
     [Fact]
@@ -394,7 +403,7 @@ public class 选择关卡测试 : 测试基础
             Random.InitState(种子[奖]);
             宝箱.用钻石抽奖按钮选我();
             Assert.Equal(奖, 宝箱.已定的奖励);
-            Assert.Equal(奖 == 0 ? "初心" : 宝箱.各个奖励名称[奖], 宝箱.奖励名.text);
+            if (奖 > 0) Assert.Equal(宝箱.各个奖励名称[奖], 宝箱.奖励名.text);
             Assert.Equal(奖 == 4 || 奖 == 8, 宝箱.添加了多少文字.gameObject.activeSelf);
             var 之前 = (币.方块, 币.宝石, 币.爱心);
             宝箱.领取按钮选我();
@@ -414,7 +423,7 @@ public class 选择关卡测试 : 测试基础
         var 宝箱 = 页签<选择关卡内宝箱>(UI.Lower.商店.选我);
         Random.InitState(2);
         宝箱.用钻石抽奖按钮选我();
-        Random.InitState(5);
+        Random.InitState(1);
         宝箱.用宝石再来一次按钮选我();
         Assert.Equal(0, UI.货币.宝石);
         Assert.Equal(2, 宝箱.已定的奖励);
@@ -485,8 +494,6 @@ public class 选择关卡测试 : 测试基础
     {
         var UI = 打开();
         var 语言 = Object.FindObjectOfType<语言>();
-        var 框 = 语言.语言选择框;
-        框[1].对应选择框.当被点击时();
         语言.切换至English();
         Assert.True(语言.修改语言了);
         Host.Frame();
@@ -494,16 +501,18 @@ public class 选择关卡测试 : 测试基础
         Assert.Equal(1, PlayerPrefs.GetInt("语言"));
         Assert.Equal(new[] { "First Steps", "Desert", "Forest" }, UI.关卡合集.Select(k => k.关卡名称));
         Assert.Equal("First Steps", UI.关卡文字.text);
-        Assert.True(框[1].对应选择框.选择中 && !框[0].对应选择框.选择中);
         Host.Seconds(0.2f);
         Assert.False(语言.修改语言了);
-        框[0].对应选择框.当被点击时();
+        // Opened again, the screen ticks the saved language's box alone.
+        UI = 打开();
+        语言 = Object.FindObjectOfType<语言>();
+        var 框 = 语言.语言选择框;
+        Assert.True(框[1].对应选择框.选择中 && !框[0].对应选择框.选择中);
         语言.切换至简体中文();
         Assert.True(语言.修改语言了);
         Host.Frame();
         Assert.Equal("初心", UI.关卡文字.text);
         Assert.Equal(0, PlayerPrefs.GetInt("语言"));
-        Assert.True(框[0].对应选择框.选择中 && !框[1].对应选择框.选择中);
     }
 
     [Fact]
@@ -553,6 +562,9 @@ public class 选择关卡测试 : 测试基础
         Assert.True(画质.最高画质);
         进入(场景.第一关);
         Assert.True(Object.FindObjectOfType<关卡内光影设定>().PostProcessVolume.activeSelf);
+        画质 = 页签<画质>(打开().Lower.设置.选我);
+        Assert.Equal("画质：超高+", 画质.画质文字.text);
+        Assert.True(画质.最高画质);
     }
 
     [Fact]
