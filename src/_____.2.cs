@@ -37,7 +37,7 @@ public class 画质 : MonoBehaviour
     void Start()
     {
         // Stored one above Unity's quality index. For example, index 2 becomes level 3, which
-        // displays 画质显示文本[2].
+        // displays 画质显示文本[2]. Level 7 shares index 5 and comes back through 最高画质.
         现在画质等级 = QualitySettings.GetQualityLevel() + 1 + (最高画质 ? 1 : 0);
 
         语言完成设定 = false;
