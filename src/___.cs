@@ -15,11 +15,10 @@ public class 加载块 : MonoBehaviour {
     private void Start()
     {
         // Each image takes 颜色 at alpha 0, then fades in over 时间/2 and out again, over and over.
-        加载块_1.color = new Color(颜色.r, 颜色.g, 颜色.b, 0);
-        加载块_2.color = new Color(颜色.r, 颜色.g, 颜色.b, 0);
-        加载块_3.color = new Color(颜色.r, 颜色.g, 颜色.b, 0);
-        加载块_1.DOColor(new Color(颜色.r, 颜色.g, 颜色.b, 1), 时间 / 2).SetLoops(-1, LoopType.Yoyo);
-        加载块_2.DOColor(new Color(颜色.r, 颜色.g, 颜色.b, 1), 时间 / 2).SetLoops(-1, LoopType.Yoyo);
-        加载块_3.DOColor(new Color(颜色.r, 颜色.g, 颜色.b, 1), 时间 / 2).SetLoops(-1, LoopType.Yoyo);
+        foreach (Image 块 in new[] { 加载块_1, 加载块_2, 加载块_3 })
+        {
+            块.color = new Color(颜色.r, 颜色.g, 颜色.b, 0);
+            块.DOColor(new Color(颜色.r, 颜色.g, 颜色.b, 1), 时间 / 2).SetLoops(-1, LoopType.Yoyo);
+        }
     }
 }
