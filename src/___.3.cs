@@ -13,12 +13,10 @@ public class 改变雾 : MonoBehaviour
     public float Exponential或ExponentialSquared的Density = 0.1f;//设置雾的密度（这个属性仅对Exponential和 ExponentialSquared雾模式可见）
     public float 当BoxCollider或Rigbody碰到此BoxCollider时等待多少时间后执行;
     public float 从这之前雾的设置改变以上为以上数据需要多少时间;
-    private void OnTriggerStay(Collider other)
+    private void OnTriggerEnter(Collider other)
     {
         if (other.tag == "线")
         {
-            // Each stay step queues another call, so the tweens can restart while the line stays
-            // inside.
             Invoke("执行", 当BoxCollider或Rigbody碰到此BoxCollider时等待多少时间后执行);
         }
     }

@@ -3,11 +3,11 @@ public class 线跳跃 : MonoBehaviour
 {
     public float 跳跃时间;
     public GameObject 线;
-    private void OnTriggerStay(Collider other)
+    private void OnTriggerEnter(Collider other)
     {
         if (other.gameObject == 线)
         {
-            // Adds 跳跃时间 as upward velocity each physics step while inside.
+            // Adds 跳跃时间 as upward velocity once as the line enters.
             线.GetComponent<Rigidbody>().AddForce(Vector3.up * 跳跃时间, ForceMode.VelocityChange);
         }
     }

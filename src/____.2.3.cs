@@ -28,11 +28,10 @@ public class 改变坐标 : MonoBehaviour
         原本的旋转 = 想要改变坐标的物体.transform.rotation.eulerAngles;
         原本的缩放 = 想要改变坐标的物体.transform.localScale;
     }
-    private void OnTriggerStay(Collider other)
+    private void OnTriggerEnter(Collider other)
     {
         if (other.tag == "线")
         {
-            // Stay fires each physics step, so one pass can queue several Invoke calls.
             Invoke("执行", 等待之后执行的时间);
         }
     }

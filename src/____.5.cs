@@ -31,11 +31,11 @@ public class 增加坐标 : MonoBehaviour
         原本的旋转 = 想要改变坐标的物体.transform.rotation.eulerAngles;
         原本的缩放 = 想要改变坐标的物体.transform.localScale;
     }
-    private void OnTriggerStay(Collider other)
+    private void OnTriggerEnter(Collider other)
     {
         if (other.tag == "线")
         {
-            // The trigger hides itself when 使用完以后不隐藏 is false, which stops further stay callbacks.
+            // Runs once per entry; the trigger hides itself when 使用完以后不隐藏 is false.
             gameObject.SetActive(使用完以后不隐藏);
             Invoke("执行", 等待之后执行的时间);
         }

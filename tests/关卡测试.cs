@@ -275,7 +275,11 @@ public class 关卡测试 : 测试基础
         var 平台 = 加坐标.想要改变坐标的物体.transform;
         加坐标.重复执行 = true; // as the Inspector may set it
         foreach (var g in new[] { 区<改变摄像头背景颜色>(), 区<改变雾>(), 区<改变光>(), 区<改变坐标>(), 加坐标.gameObject, 区<线跳跃>() })
+        {
+            Host.Trigger(线, g); // physics sends Enter, then Stay each step the line stays inside
             Host.Trigger(线, g, "Stay");
+            Host.Trigger(线, g, "Stay");
+        }
         Host.Trigger(线, 区<改变材质颜色>());
         Assert.Equal(0.5f, 线.GetComponent<Rigidbody>().velocity.y, 3);
         Assert.Equal(LightType.Point, Object.FindObjectOfType<Light>().type);
@@ -298,11 +302,24 @@ public class 关卡测试 : 测试基础
         近似(new Vector3(0, -0.5f, 80), 平台.position);
         Assert.Equal(0f, 平台.eulerAngles.y, 1);
         var 改坐标 = Object.FindObjectOfType<改变坐标>();
-        Host.Trigger(线, 改坐标.gameObject, "Stay");
+        Host.Trigger(线, 改坐标.gameObject);
         Host.Seconds(1.1f);
         近似(new Vector3(0, -0.5f, 85), 平台.position);
         改坐标.重置();
         近似(new Vector3(0, -0.5f, 80), 平台.position);
+
+        // Left shown after use, it adds its offset once for a pass however long the line stays inside.
+        加坐标.重复执行 = false;
+        Host.Seconds(1.5f); // the running chain adds its last offset and stops
+        加坐标.重置();
+        加坐标.使用完以后不隐藏 = true;
+        加坐标.gameObject.SetActive(true);
+        Host.Trigger(线, 加坐标.gameObject);
+        var 接触 = new GameObject("接触").AddComponent<接触中>();
+        (接触.a, 接触.b) = (线, 加坐标.gameObject);
+        Host.Seconds(1.5f);
+        Assert.True(加坐标.gameObject.activeSelf);
+        Assert.Equal(45f, 平台.eulerAngles.y, 0);
     }
 
     [Fact]
