@@ -31,7 +31,7 @@ public class 免费关卡 : MonoBehaviour
             {
                 if (已经随机完毕 == false)
                 {
-                    此次免费关卡 = UnityEngine.Random.Range(0, UI.关卡合集.Length - 1);
+                    此次免费关卡 = UnityEngine.Random.Range(0, UI.关卡合集.Length);
 
                     PlayerPrefs.SetInt("上一次的免费关卡", 此次免费关卡);
                     已经随机完毕 = true;
@@ -41,13 +41,13 @@ public class 免费关卡 : MonoBehaviour
 
         else
         {
-            // Example: stored 2 (Tuesday) and today 3 gives 2+1 <= 3, so a new level is drawn. On
+            // Example: stored 6 (Saturday) and today 0 (Sunday) differ, so a new level is drawn. On
             // the same day the saved index is reused.
-            if (PlayerPrefs.GetInt("免费关卡上一次刷新时间") + 1 <= int.Parse(DateTime.Now.DayOfWeek.ToString("D")))
+            if (PlayerPrefs.GetInt("免费关卡上一次刷新时间") != int.Parse(DateTime.Now.DayOfWeek.ToString("D")))
             {
                 if (已经随机完毕 == false)
                 {
-                    此次免费关卡 = UnityEngine.Random.Range(0, UI.关卡合集.Length - 1);
+                    此次免费关卡 = UnityEngine.Random.Range(0, UI.关卡合集.Length);
 
                     PlayerPrefs.SetInt("上一次的免费关卡", 此次免费关卡);
                     已经随机完毕 = true;

@@ -302,10 +302,10 @@ public class 选择关卡测试 : 测试基础
         // Refreshed yesterday (on a Sunday -1, which draws too).
         PlayerPrefs.SetInt("免费关卡上一次刷新时间", 今天 - 1);
         PlayerPrefs.SetInt("上一次的免费关卡", 2);
-        Random.InitState(2);
+        Random.InitState(1);
         进入(场景.选择关卡);
         int 抽中 = 免费关卡.此次免费关卡;
-        Assert.InRange(抽中, 0, 1);
+        Assert.NotEqual(2, 抽中); // drawn anew, not the saved one
         Assert.Equal(抽中, PlayerPrefs.GetInt("上一次的免费关卡"));
         Assert.Equal(抽中, 选择关卡界面设定.关卡ID);
         Assert.Equal(今天, PlayerPrefs.GetInt("免费关卡上一次刷新时间"));
@@ -398,6 +398,7 @@ public class 选择关卡测试 : 测试基础
         // A seed for each prize 0..8 (prize 9 is never drawn).
         int[] 种子 = { 14, 18, 1, 5, 11, 15, 2, 4, 8 };
         int[] 方块 = { 0, 0, 15, 0, 0, 10, 0, 0, 0 }, 宝石 = { 0, 0, 0, 0, 0, 0, 100, 0, 0 }, 爱心 = { 0, 3, 0, 5, 0, 0, 0, 0, 0 };
+        int[] 无限方块 = { 0, 0, 0, 0, 15, 0, 0, 0, 0 }, 无限爱心 = { 0, 0, 0, 0, 0, 0, 0, 0, 5 };
         for (int 奖 = 0; 奖 < 9; 奖++)
         {
             Random.InitState(种子[奖]);
@@ -405,9 +406,10 @@ public class 选择关卡测试 : 测试基础
             Assert.Equal(奖, 宝箱.已定的奖励);
             if (奖 > 0) Assert.Equal(宝箱.各个奖励名称[奖], 宝箱.奖励名.text);
             Assert.Equal(奖 == 4 || 奖 == 8, 宝箱.添加了多少文字.gameObject.activeSelf);
-            var 之前 = (币.方块, 币.宝石, 币.爱心);
+            var 之前 = (币.方块, 币.宝石, 币.爱心, 币.无限方块, 币.无限爱心);
             宝箱.领取按钮选我();
-            Assert.Equal((之前.方块 + 方块[奖], 之前.宝石 + 宝石[奖], 之前.爱心 + 爱心[奖]), (币.方块, 币.宝石, 币.爱心));
+            Assert.Equal((之前.方块 + 方块[奖], 之前.宝石 + 宝石[奖], 之前.爱心 + 爱心[奖], 之前.无限方块 + 无限方块[奖], 之前.无限爱心 + 无限爱心[奖]),
+                (币.方块, 币.宝石, 币.爱心, 币.无限方块, 币.无限爱心));
         }
         Assert.Equal("+ 5 分钟", 宝箱.添加了多少文字.text);
         Assert.Single(UI.关卡合集, k => k.是否解锁 == 1);
