@@ -122,10 +122,11 @@ public class 关卡内货币 : MonoBehaviour
             }
         }
 
-        // Reaching the cap clears both flags, so the next time blocks drop below 15 the timer
-        // restarts from a fresh 2:00.
+        // Reaching the cap stops the countdown coroutine and clears both flags, so the next time
+        // blocks drop below 15 the timer restarts from a fresh 2:00.
         if(方块 >= 15)
         {
+            StopAllCoroutines();
             已开始计时 = false;
             方块等待时间的文字.gameObject.SetActive(false);
             选择关卡内货币.设定完时间 = false;

@@ -63,7 +63,7 @@ public class 关卡内准备界面 : MonoBehaviour
 
     /// <summary>
     /// Both flags stay true during the fade so both panels remain active while the boost panel
-    /// fades to 0 over 0.25 seconds.
+    /// fades in from 0 over 0.25 seconds.
     /// </summary>
     public void 当按下返回按钮时()
     {
@@ -74,7 +74,7 @@ public class 关卡内准备界面 : MonoBehaviour
         FindObjectOfType<关卡内UI设定>().是在结束界面 = false;
         FindObjectOfType<关卡内UI设定>().准备界面.GetComponent<CanvasGroup>().alpha = 1;
         FindObjectOfType<关卡内UI设定>().选择增强道具界面.GetComponent<CanvasGroup>().alpha = 0;
-        DOTween.To(() => FindObjectOfType<关卡内UI设定>().选择增强道具界面.GetComponent<CanvasGroup>().alpha, alpha => FindObjectOfType<关卡内UI设定>().选择增强道具界面.GetComponent<CanvasGroup>().alpha = alpha, 0, 0.25f);
+        DOTween.To(() => FindObjectOfType<关卡内UI设定>().选择增强道具界面.GetComponent<CanvasGroup>().alpha, alpha => FindObjectOfType<关卡内UI设定>().选择增强道具界面.GetComponent<CanvasGroup>().alpha = alpha, 1, 0.25f);
         // The delay matches the tween length; the follow-up then restores the boost panel's alpha
         // to 1 for the next time it is shown.
         Invoke("当按下返回按钮时_0", 0.25f);

@@ -122,10 +122,11 @@ public class 选择关卡内货币 : MonoBehaviour
                 目前方块剩余几秒 = 60;
             }
         }
-        // At 15 or more the coroutine's loop ends. Clearing 已开始计时 lets a new one start the next
-        // time blocks drop below 15.
+        // At 15 or more the countdown coroutine is stopped, even mid-wait. Clearing 已开始计时 lets a
+        // new one start the next time blocks drop below 15.
         if (方块 >= 15)
         {
+            StopAllCoroutines();
             已开始计时 = false;
             方块等待时间的文字.gameObject.SetActive(false);
             设定完时间 = false;

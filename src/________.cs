@@ -69,8 +69,8 @@ public class 选择关卡界面设定 : MonoBehaviour
     public int 要进入的场景ID;
 
     /// <summary>
-    /// Runs the free-level pick and the load before 免费关卡 is assigned below, so 免费关卡 must already be
-    /// set at that point for line 67 to work.
+    /// 此次免费关卡 is static, so the free pick is read through the type before the 免费关卡 field is
+    /// found below.
     /// </summary>
     private void Start()
     {

@@ -35,6 +35,8 @@ namespace UnityEngine
             return c;
         }
 
+        internal static void 停止协程(MonoBehaviour 谁) => 协程.RemoveAll(c => c.所属 == 谁);
+
         // Runs the coroutine to its next yield; false once it has ended.
         private static bool 推进(Coroutine c)
         {
