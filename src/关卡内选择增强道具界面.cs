@@ -98,8 +98,6 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 
 	public void 当按下引导线按钮时()
 	{
-		Vector2 sizeDelta = 引导线按钮.GetComponent<RectTransform>().sizeDelta;
-		Vector3 localScale = 引导线按钮.GetComponent<RectTransform>().sizeDelta;
 		引导线按钮.GetComponent<RectTransform>().DOScale(this.关闭中大小, 0.125f);
 		// The shrink tween and the delayed handler share 0.125 s, so the button scales back up
 		// just as the logic runs.
@@ -108,8 +106,6 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 
 	private void 当按下引导线按钮时_2()
 	{
-		Vector2 sizeDelta = 引导线按钮.GetComponent<RectTransform>().sizeDelta;
-		Vector3 localScale = 引导线按钮.GetComponent<RectTransform>().sizeDelta;
 		引导线按钮.GetComponent<RectTransform>().DOScale(this.开启中大小, 0.125f);
 		// The first press only opens the purchase panel; a confirm or cancel recorded earlier is
 		// acted on during a later press.
@@ -152,16 +148,12 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 
 	public void 当按下免费复活3次按钮时()
 	{
-		Vector2 sizeDelta = 免费复活3次按钮.GetComponent<RectTransform>().sizeDelta;
-		Vector3 localScale = 免费复活3次按钮.GetComponent<RectTransform>().sizeDelta;
 		免费复活3次按钮.GetComponent<RectTransform>().DOScale(this.关闭中大小, 0.125f);
 		base.Invoke("当按下免费复活3次按钮时_2", 0.125f);
 	}
 
 	private void 当按下免费复活3次按钮时_2()
 	{
-		Vector2 sizeDelta = 免费复活3次按钮.GetComponent<RectTransform>().sizeDelta;
-		Vector3 localScale = 免费复活3次按钮.GetComponent<RectTransform>().sizeDelta;
 		免费复活3次按钮.GetComponent<RectTransform>().DOScale(this.开启中大小, 0.125f);
 		if (UI.免费复活3次状态 == 关卡内UI设定.增强道具状态.可添加)
 		{

@@ -41,8 +41,6 @@ public class 跟随摄像机 : MonoBehaviour
         x = X坐标;
         y = Y坐标;
         z = Z坐标;
-
-        Vector3 旋转 = transform.eulerAngles;
     }
 
     void Update()
