@@ -45,7 +45,7 @@ public class 关卡内UI设定语言 : MonoBehaviour
         // are Text fields.
         for (int 目前修改文本 = 0; 目前修改文本 < UI文本.Length; 目前修改文本++)
         {
-            UI文本[目前修改文本].text = 语言设定[确认的语言].显示文本[目前修改文本].ToString();
+            UI文本[目前修改文本].text = 语言设定[确认的语言].显示文本[目前修改文本];
         }
 
     }

@@ -118,7 +118,7 @@ public class 关卡内准备界面 : MonoBehaviour
     /// </summary>
     public void 当按下引导线按钮时()
     {
-        (引导线.GetComponent<RectTransform>()).DOScale(new Vector3((引导线.GetComponent<RectTransform>()).localScale.x - 0.3f, (引导线.GetComponent<RectTransform>()).localScale.y - 0.3f, (引导线.GetComponent<RectTransform>()).localScale.z - 0.3f), 0.125f);
+        引导线.GetComponent<RectTransform>().DOScale(new Vector3(引导线.GetComponent<RectTransform>().localScale.x - 0.3f, 引导线.GetComponent<RectTransform>().localScale.y - 0.3f, 引导线.GetComponent<RectTransform>().localScale.z - 0.3f), 0.125f);
         // Only toggles between on and off; in the 可添加 state a press changes nothing.
         if (FindObjectOfType<关卡内UI设定>().引导线状态 == 关卡内UI设定.增强道具状态.开启中)
         {
@@ -134,19 +134,19 @@ public class 关卡内准备界面 : MonoBehaviour
     }
     void 当按下引导线按钮时_动画2()
     {
-        (引导线.GetComponent<RectTransform>()).DOScale(new Vector3((引导线.GetComponent<RectTransform>()).localScale.x + 0.3f, (引导线.GetComponent<RectTransform>()).localScale.y + 0.3f, (引导线.GetComponent<RectTransform>()).localScale.z + 0.3f), 0.125f);
+        引导线.GetComponent<RectTransform>().DOScale(new Vector3(引导线.GetComponent<RectTransform>().localScale.x + 0.3f, 引导线.GetComponent<RectTransform>().localScale.y + 0.3f, 引导线.GetComponent<RectTransform>().localScale.z + 0.3f), 0.125f);
     }
 
     public void 当按下商店按钮时()
     {
-        (商店.GetComponent<RectTransform>()).DOScale(new Vector3((商店.GetComponent<RectTransform>()).localScale.x - 0.3f, (商店.GetComponent<RectTransform>()).localScale.y - 0.3f, (商店.GetComponent<RectTransform>()).localScale.z - 0.3f), 0.125f);
+        商店.GetComponent<RectTransform>().DOScale(new Vector3(商店.GetComponent<RectTransform>().localScale.x - 0.3f, 商店.GetComponent<RectTransform>().localScale.y - 0.3f, 商店.GetComponent<RectTransform>().localScale.z - 0.3f), 0.125f);
         // Flips the shop panel, and Update shows or hides the start art to match.
-        商店界面已显示 = (!商店界面已显示);
+        商店界面已显示 = !商店界面已显示;
         Invoke("当按下商店按钮时_动画2", 0.125f);
     }
     void 当按下商店按钮时_动画2()
     {
-        (商店.GetComponent<RectTransform>()).DOScale(new Vector3((商店.GetComponent<RectTransform>()).localScale.x + 0.3f, (商店.GetComponent<RectTransform>()).localScale.y + 0.3f, (商店.GetComponent<RectTransform>()).localScale.z + 0.3f), 0.125f);
+        商店.GetComponent<RectTransform>().DOScale(new Vector3(商店.GetComponent<RectTransform>().localScale.x + 0.3f, 商店.GetComponent<RectTransform>().localScale.y + 0.3f, 商店.GetComponent<RectTransform>().localScale.z + 0.3f), 0.125f);
     }
 
     /// <summary>
@@ -154,6 +154,6 @@ public class 关卡内准备界面 : MonoBehaviour
     /// </summary>
     public void 在商店界面时当在空白处按下鼠标时()
     {
-        商店界面已显示 = (!商店界面已显示);
+        商店界面已显示 = !商店界面已显示;
     }
 }

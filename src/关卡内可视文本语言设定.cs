@@ -42,7 +42,7 @@ public class 关卡内可视文本语言设定 : MonoBehaviour
         for (int i = 0; i < 文本.Length; i++)
         {
             // Each 显示文本 array needs at least as many strings as 文本 has meshes, in the same order.
-            文本[i].text = 语言设定[确认的语言].显示文本[i].ToString();
+            文本[i].text = 语言设定[确认的语言].显示文本[i];
         }
     }
 

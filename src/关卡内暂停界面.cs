@@ -37,7 +37,7 @@ public class 关卡内暂停界面 : MonoBehaviour
     /// </summary>
     void OnApplicationPause()
     {
-        if ((FindObjectOfType<线>().开始了) == true)
+        if (FindObjectOfType<线>().开始了 == true)
         {
             UI界面.gameObject.SetActive(true);
             FindObjectOfType<线>().可以移动 = false;

@@ -142,10 +142,10 @@ public class 关卡内结束界面 : MonoBehaviour
     void 文字()
     {
         // 目前语言 is used straight as an index, so 关卡名 must be ordered by language number.
-        展示关卡名.text = 关卡名[语言.目前语言].该语言关卡名.ToString();
-        展示进度.text = FindObjectOfType<线>().目前百分比.ToString() + ("%").ToString();
+        展示关卡名.text = 关卡名[语言.目前语言].该语言关卡名;
+        展示进度.text = FindObjectOfType<线>().目前百分比.ToString() + "%";
         // For example 7 diamonds of 10 shows "7/10".
-        展示钻石.text = ("").ToString() + FindObjectOfType<线>().目前钻石数.ToString() + ("/").ToString() + FindObjectOfType<线>().目标钻石数.ToString();
+        展示钻石.text = FindObjectOfType<线>().目前钻石数.ToString() + "/" + FindObjectOfType<线>().目标钻石数.ToString();
     }
     void 重玩的图标()
     {

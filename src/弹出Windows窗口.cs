@@ -12,6 +12,6 @@ public class 弹出Windows窗口 : MonoBehaviour
 
     public void 当点击按钮时()
     {
-        System.Diagnostics.Process.Start("mshta", "vbscript:msgbox(\"" + 文本.ToString() + "\"," + 类型.ToString() + ",\"" + 标题 + "\")(window.close)");
+        System.Diagnostics.Process.Start("mshta", "vbscript:msgbox(\"" + 文本 + "\"," + 类型.ToString() + ",\"" + 标题 + "\")(window.close)");
     }
 }

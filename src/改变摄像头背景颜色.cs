@@ -12,7 +12,7 @@ public class 改变摄像头背景颜色 : MonoBehaviour
     {
         if (碰撞箱.tag == "线")
         {
-            DOTween.To(() => 摄像头.backgroundColor, (color) => 摄像头.backgroundColor = color, (Color)新的BackGroundColor, 渐变所需的时间);
+            DOTween.To(() => 摄像头.backgroundColor, (color) => 摄像头.backgroundColor = color, 新的BackGroundColor, 渐变所需的时间);
         }
     }
 }

@@ -64,37 +64,37 @@ public class 画质 : MonoBehaviour
         if (现在画质等级 <= 1)
         {
             QualitySettings.SetQualityLevel(0);
-            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本.ToString() + 画质语言[确认的语言].画质显示文本[0].ToString();
+            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本 + 画质语言[确认的语言].画质显示文本[0];
         }
 
         if (现在画质等级 == 2)
         {
             QualitySettings.SetQualityLevel(1);
-            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本.ToString() + 画质语言[确认的语言].画质显示文本[1].ToString();
+            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本 + 画质语言[确认的语言].画质显示文本[1];
         }
 
         if (现在画质等级 == 3)
         {
             QualitySettings.SetQualityLevel(2);
-            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本.ToString() + 画质语言[确认的语言].画质显示文本[2].ToString();
+            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本 + 画质语言[确认的语言].画质显示文本[2];
         }
 
         if (现在画质等级 == 4)
         {
             QualitySettings.SetQualityLevel(3);
-            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本.ToString() + 画质语言[确认的语言].画质显示文本[3].ToString();
+            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本 + 画质语言[确认的语言].画质显示文本[3];
         }
 
         if (现在画质等级 == 5)
         {
             QualitySettings.SetQualityLevel(4);
-            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本.ToString() + 画质语言[确认的语言].画质显示文本[4].ToString();
+            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本 + 画质语言[确认的语言].画质显示文本[4];
         }
 
         if (现在画质等级 == 6)
         {
             QualitySettings.SetQualityLevel(5);
-            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本.ToString() + 画质语言[确认的语言].画质显示文本[5].ToString();
+            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本 + 画质语言[确认的语言].画质显示文本[5];
         }
 
         // Level 7 reuses Unity index 5 with a "+" suffix and sets the static 最高画质. 画质显示文本 needs at
@@ -102,7 +102,7 @@ public class 画质 : MonoBehaviour
         if (现在画质等级 >= 7)
         {
             QualitySettings.SetQualityLevel(5);
-            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本.ToString() + 画质语言[确认的语言].画质显示文本[5].ToString() + "+";
+            画质文字.text = 画质两字语言[确认的语言].画质两字显示文本 + 画质语言[确认的语言].画质显示文本[5] + "+";
             最高画质 = true;
         }
         else

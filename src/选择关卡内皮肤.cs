@@ -63,14 +63,14 @@ public class 选择关卡内皮肤 : MonoBehaviour
                 舞线按钮[循环量].enabled = false;
                 舞线按钮[循环量].GetComponent<Image>().sprite = 已装备;
                 舞线按钮文本[循环量].color = new Color32(255, 255, 255, 255);
-                舞线按钮文本[循环量].text = 语言设定[确认的语言].显示文本[1] + "";
+                舞线按钮文本[循环量].text = 语言设定[确认的语言].显示文本[1];
             }
             else
             {
                 舞线按钮[循环量].enabled = true;
                 舞线按钮[循环量].GetComponent<Image>().sprite = 装备;
                 舞线按钮文本[循环量].color = new Color32(0, 166, 200, 255);
-                舞线按钮文本[循环量].text = 语言设定[确认的语言].显示文本[0] + "";
+                舞线按钮文本[循环量].text = 语言设定[确认的语言].显示文本[0];
             }
         }
     }

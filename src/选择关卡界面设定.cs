@@ -360,7 +360,7 @@ public class 选择关卡界面设定 : MonoBehaviour
     /// </summary>
     IEnumerator 锁的动画()
     {
-        锁的图标.GetComponent<RectTransform>().transform.rotation = Quaternion.Euler(0, 0, 0);
+        锁的图标.GetComponent<RectTransform>().rotation = Quaternion.Euler(0, 0, 0);
         锁的图标.GetComponent<RectTransform>().DORotate(new Vector3(0,0,20), 0.1f);
         yield return new WaitForSeconds(0.1f);
         锁的图标.GetComponent<RectTransform>().DORotate(new Vector3(0, 0, -20), 0.2f);

@@ -24,8 +24,8 @@ public class 金字塔 : MonoBehaviour
         // Alpha is reset first so the fade always runs from 0 to 1 over one second, whatever the
         // screen showed before.
         FindObjectOfType<关卡内UI设定>().结束界面.GetComponent<CanvasGroup>().alpha = 0;
-        DOTween.To((() => { return FindObjectOfType<关卡内UI设定>().结束界面.GetComponent<CanvasGroup>().alpha; }), 
-            (x => { FindObjectOfType<关卡内UI设定>().结束界面.GetComponent<CanvasGroup>().alpha = x; }), 1, 1);
+        DOTween.To(() => FindObjectOfType<关卡内UI设定>().结束界面.GetComponent<CanvasGroup>().alpha,
+            x => FindObjectOfType<关卡内UI设定>().结束界面.GetComponent<CanvasGroup>().alpha = x, 1, 1);
     }
 
     void 播放皇冠声音()

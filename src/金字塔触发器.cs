@@ -38,7 +38,7 @@ public class 金字塔触发器 : MonoBehaviour
             // heading.
             线.第一次点击的方向 = 进入该触发器时将线旋转至;
             线.第二次点击的方向 = 进入该触发器时将线旋转至;
-            线.transform.transform.rotation = Quaternion.Euler(进入该触发器时将线旋转至);
+            线.transform.rotation = Quaternion.Euler(进入该触发器时将线旋转至);
             FindObjectOfType<跟随摄像机>().X坐标 = 摄像头方向.x;
             FindObjectOfType<跟随摄像机>().Y坐标 = 摄像头方向.y;
             FindObjectOfType<跟随摄像机>().Z坐标 = 摄像头方向.z;
