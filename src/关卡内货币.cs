@@ -151,9 +151,9 @@ public class 关卡内货币 : MonoBehaviour
     /// </summary>
     public void 不需要货币界面()
     {
-        方块添加.GetComponent<Button>().enabled = false;
-        宝石添加.GetComponent<Button>().enabled = false;
-        爱心添加.GetComponent<Button>().enabled = false;
+        方块添加.enabled = false;
+        宝石添加.enabled = false;
+        爱心添加.enabled = false;
 
         方块添加.GetComponent<Image>().sprite = 不可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 不可添加某个货币;
@@ -166,9 +166,9 @@ public class 关卡内货币 : MonoBehaviour
 
     public void 还原货币界面()
     {
-        方块添加.GetComponent<Button>().enabled = true;
-        宝石添加.GetComponent<Button>().enabled = true;
-        爱心添加.GetComponent<Button>().enabled = true;
+        方块添加.enabled = true;
+        宝石添加.enabled = true;
+        爱心添加.enabled = true;
 
         方块添加.GetComponent<Image>().sprite = 可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 可添加某个货币;
@@ -181,9 +181,9 @@ public class 关卡内货币 : MonoBehaviour
 
     public void 如果是添加方块按钮选我()
     {
-        方块添加.GetComponent<Button>().enabled = false;
-        宝石添加.GetComponent<Button>().enabled = true;
-        爱心添加.GetComponent<Button>().enabled = true;
+        方块添加.enabled = false;
+        宝石添加.enabled = true;
+        爱心添加.enabled = true;
 
         方块添加.GetComponent<Image>().sprite = 不可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 可添加某个货币;
@@ -201,9 +201,9 @@ public class 关卡内货币 : MonoBehaviour
 
     public void 如果是添加宝石按钮选我()
     {
-        方块添加.GetComponent<Button>().enabled = true;
-        宝石添加.GetComponent<Button>().enabled = false;
-        爱心添加.GetComponent<Button>().enabled = false;
+        方块添加.enabled = true;
+        宝石添加.enabled = false;
+        爱心添加.enabled = false;
 
         方块添加.GetComponent<Image>().sprite = 可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 不可添加某个货币;
@@ -225,9 +225,9 @@ public class 关卡内货币 : MonoBehaviour
     /// </summary>
     public void 如果是添加爱心按钮选我()
     {
-        方块添加.GetComponent<Button>().enabled = false;
-        宝石添加.GetComponent<Button>().enabled = false;
-        爱心添加.GetComponent<Button>().enabled = false;
+        方块添加.enabled = false;
+        宝石添加.enabled = false;
+        爱心添加.enabled = false;
 
         方块添加.GetComponent<Image>().sprite = 不可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 不可添加某个货币;
@@ -254,9 +254,9 @@ public class 关卡内货币 : MonoBehaviour
     /// </summary>
     public void 如果是方块or宝石or爱心关闭购买页面按钮选我()
     {
-        方块添加.GetComponent<Button>().enabled = true;
-        宝石添加.GetComponent<Button>().enabled = true;
-        爱心添加.GetComponent<Button>().enabled = true;
+        方块添加.enabled = true;
+        宝石添加.enabled = true;
+        爱心添加.enabled = true;
 
         方块添加.GetComponent<Image>().sprite = 可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 可添加某个货币;

@@ -58,7 +58,7 @@ public class 商店 : MonoBehaviour
 
     void 播放音乐()
     {
-        UI.音乐.GetComponent<AudioSource>().clip = UI.关卡合集[选择关卡界面设定.关卡ID].音乐;
-        UI.音乐.GetComponent<AudioSource>().Play();
+        UI.音乐.clip = UI.关卡合集[选择关卡界面设定.关卡ID].音乐;
+        UI.音乐.Play();
     }
 }

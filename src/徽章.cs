@@ -58,7 +58,7 @@ public class 徽章 : MonoBehaviour
     void 播放音乐()
     {
         // Badge page plays UI.敬请期待 instead of level music.
-        UI.音乐.GetComponent<AudioSource>().clip = UI.敬请期待;
-        UI.音乐.GetComponent<AudioSource>().Play();
+        UI.音乐.clip = UI.敬请期待;
+        UI.音乐.Play();
     }
 }

@@ -58,7 +58,7 @@ public class 挑战 : MonoBehaviour
     void 播放音乐()
     {
         // Challenge page has its own background track instead of level music.
-        UI.音乐.GetComponent<AudioSource>().clip = UI.挑战的背景音乐;
-        UI.音乐.GetComponent<AudioSource>().Play();
+        UI.音乐.clip = UI.挑战的背景音乐;
+        UI.音乐.Play();
     }
 }

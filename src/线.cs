@@ -97,7 +97,7 @@ public class 线 : MonoBehaviour
         线的材质.color = 此关卡线的颜色;//设置线的颜色
         钻石的材质.color = 此关卡钻石的颜色;//设置钻石的颜色
         // With a 120 second clip and 100 ticks, the percentage rises every 1.2 seconds.
-        InvokeRepeating("新增百分比", 0f, 音乐.GetComponent<AudioSource>().clip.length / 平衡音乐切分);//使进度条增加（每 音乐长度/平衡音乐切分 秒加一次）
+        InvokeRepeating("新增百分比", 0f, 音乐.clip.length / 平衡音乐切分);//使进度条增加（每 音乐长度/平衡音乐切分 秒加一次）
     }
     private void Update()
     {
@@ -148,7 +148,7 @@ public class 线 : MonoBehaviour
     private void 新增百分比()
     {
         // The text is set before the increment, so the display lags one tick behind the value.
-        百分比文字.GetComponent<Text>().text = 目前百分比 + "%";
+        百分比文字.text = 目前百分比 + "%";
         if (开始了 && !结束了 && !FindObjectOfType<关卡内暂停界面>().UI界面.activeInHierarchy)
         {
             目前百分比++;//每加一次目前百分比

@@ -60,7 +60,7 @@ public class 设置 : MonoBehaviour
     /// </summary>
     private void 播放音乐() //播放♫音乐
     {
-        UI.音乐.GetComponent<AudioSource>().clip = UI.关卡合集[选择关卡界面设定.关卡ID].音乐;
-        UI.音乐.GetComponent<AudioSource>().Play();
+        UI.音乐.clip = UI.关卡合集[选择关卡界面设定.关卡ID].音乐;
+        UI.音乐.Play();
     }
 }

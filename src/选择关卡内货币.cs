@@ -151,9 +151,9 @@ public class 选择关卡内货币 : MonoBehaviour
     /// </summary>
     public void 如果是添加方块按钮选我()
     {
-        方块添加.GetComponent<Button>().enabled = false;
-        宝石添加.GetComponent<Button>().enabled = true;
-        爱心添加.GetComponent<Button>().enabled = true;
+        方块添加.enabled = false;
+        宝石添加.enabled = true;
+        爱心添加.enabled = true;
 
         方块添加.GetComponent<Image>().sprite = 不可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 可添加某个货币;
@@ -176,9 +176,9 @@ public class 选择关卡内货币 : MonoBehaviour
     /// </summary>
     public void 如果是添加宝石按钮选我()
     {
-        方块添加.GetComponent<Button>().enabled = true;
-        宝石添加.GetComponent<Button>().enabled = false;
-        爱心添加.GetComponent<Button>().enabled = false;
+        方块添加.enabled = true;
+        宝石添加.enabled = false;
+        爱心添加.enabled = false;
 
         方块添加.GetComponent<Image>().sprite = 可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 不可添加某个货币;
@@ -202,9 +202,9 @@ public class 选择关卡内货币 : MonoBehaviour
     /// </summary>
     public void 如果是添加爱心按钮选我()
     {
-        方块添加.GetComponent<Button>().enabled = false;
-        宝石添加.GetComponent<Button>().enabled = false;
-        爱心添加.GetComponent<Button>().enabled = false;
+        方块添加.enabled = false;
+        宝石添加.enabled = false;
+        爱心添加.enabled = false;
 
         方块添加.GetComponent<Image>().sprite = 不可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 不可添加某个货币;
@@ -228,7 +228,7 @@ public class 选择关卡内货币 : MonoBehaviour
     }
     public void 如果是添加音符按钮选我()
     {//状态栏和其他都不会打开。
-        音符添加.GetComponent<Button>().enabled = false;
+        音符添加.enabled = false;
         音符添加.GetComponent<Image>().sprite = 不可添加某个货币;
         音符的购买界面.gameObject.SetActive(true);
     }
@@ -236,9 +236,9 @@ public class 选择关卡内货币 : MonoBehaviour
     //关掉方块的购买界面 宝石的购买界面 爱心的购买界面
     public void 如果是方块or宝石or爱心关闭购买页面按钮选我()
     {
-        方块添加.GetComponent<Button>().enabled = true;
-        宝石添加.GetComponent<Button>().enabled = true;
-        爱心添加.GetComponent<Button>().enabled = true;
+        方块添加.enabled = true;
+        宝石添加.enabled = true;
+        爱心添加.enabled = true;
 
         方块添加.GetComponent<Image>().sprite = 可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 可添加某个货币;
@@ -307,7 +307,7 @@ public class 选择关卡内货币 : MonoBehaviour
     //关掉音符的购买界面
     public void 如果是音符关闭购买页面按钮选我()
     {
-        音符添加.GetComponent<Button>().enabled = true;
+        音符添加.enabled = true;
         音符添加.GetComponent<Image>().sprite = 可添加某个货币;
 
         音符的购买界面.gameObject.SetActive(false);
@@ -318,9 +318,9 @@ public class 选择关卡内货币 : MonoBehaviour
     /// </summary>
     public void 不需要货币界面()
     {
-        方块添加.GetComponent<Button>().enabled = false;
-        宝石添加.GetComponent<Button>().enabled = false;
-        爱心添加.GetComponent<Button>().enabled = false;
+        方块添加.enabled = false;
+        宝石添加.enabled = false;
+        爱心添加.enabled = false;
 
         方块添加.GetComponent<Image>().sprite = 不可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 不可添加某个货币;
@@ -333,9 +333,9 @@ public class 选择关卡内货币 : MonoBehaviour
 
     public void 还原货币界面()
     {
-        方块添加.GetComponent<Button>().enabled = true;
-        宝石添加.GetComponent<Button>().enabled = true;
-        爱心添加.GetComponent<Button>().enabled = true;
+        方块添加.enabled = true;
+        宝石添加.enabled = true;
+        爱心添加.enabled = true;
 
         方块添加.GetComponent<Image>().sprite = 可添加某个货币;
         宝石添加.GetComponent<Image>().sprite = 可添加某个货币;
