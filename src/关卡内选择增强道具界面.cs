@@ -101,7 +101,7 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 		引导线按钮.GetComponent<RectTransform>().DOScale(this.关闭中大小, 0.125f);
 		// The shrink tween and the delayed handler share 0.125 s, so the button scales back up
 		// just as the logic runs.
-		base.Invoke("当按下引导线按钮时_2", 0.125f);
+		Invoke("当按下引导线按钮时_2", 0.125f);
 	}
 
 	private void 当按下引导线按钮时_2()
@@ -149,7 +149,7 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 	public void 当按下免费复活3次按钮时()
 	{
 		免费复活3次按钮.GetComponent<RectTransform>().DOScale(this.关闭中大小, 0.125f);
-		base.Invoke("当按下免费复活3次按钮时_2", 0.125f);
+		Invoke("当按下免费复活3次按钮时_2", 0.125f);
 	}
 
 	private void 当按下免费复活3次按钮时_2()
@@ -220,7 +220,7 @@ public class 关卡内选择增强道具界面 : MonoBehaviour
 
 	public void 按下开始按钮时()
 	{
-		base.StartCoroutine(按下开始按钮行为());
+		StartCoroutine(按下开始按钮行为());
 	}
 
 	private IEnumerator 按下开始按钮行为()
